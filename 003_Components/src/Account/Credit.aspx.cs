@@ -1,0 +1,21 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+
+namespace ValteLin.AccessWebUI.Account
+{
+    /// <summary>
+    /// 我的账户--资金余额
+    /// </summary>
+    public partial class Credit : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+
+        }
+    }
+}

@@ -13,6 +13,21 @@ namespace ValteLin.Common
         /// <summary>
         /// 错误信息
         /// </summary>
-        Error
+        Error,
+
+        /// <summary>
+        /// 警告信息
+        /// </summary>
+        Exclamation,
+
+        /// <summary>
+        /// 提示信息
+        /// </summary>
+        AlertMessage,
+
+        /// <summary>
+        /// 操作成功信息
+        /// </summary>
+        SuccessMessage
     }
 }

@@ -135,7 +135,7 @@ namespace ValteLin.Common
             try
             {
                 //DES加密
-                string strKey = "aaaaaa";
+                string strKey = "ValteLin";
                 System.Security.Cryptography.DESCryptoServiceProvider des = new System.Security.Cryptography.DESCryptoServiceProvider();
                 byte[] inputByteArray = Encoding.Default.GetBytes(pToEncrypt);
                 des.Key = System.Text.ASCIIEncoding.ASCII.GetBytes(strKey);
@@ -168,7 +168,7 @@ namespace ValteLin.Common
 
             try
             {
-                string strKey = "aaaaaa";
+                string strKey = "ValteLin";
                 DESCryptoServiceProvider des = new DESCryptoServiceProvider();
                 byte[] inputByteArray = new byte[pToDecrypt.Length / 2];
                 for (int x = 0; x < pToDecrypt.Length / 2; x++)

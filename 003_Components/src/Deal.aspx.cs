@@ -19,7 +19,7 @@ namespace ValteLin.AccessWebUI
             {
                 Main_DealDetail1.ShowDealByID(Convert.ToInt32(PublicFunction.DESDecrypt(Request.QueryString["ID"].ToString())));
 
-                Side_TodayDeal1.SelectCommand = "SELECT * FROM [S_Deal] WHERE IsTodayMainDeal = Yes AND format(DateStarted,\"yyyy-MM-dd\")='" + DateTime.Now.ToShortDateString() + "' AND CityID = " + ((Components.Head)Page.Master.Master.FindControl("Head1")).CurrentCityID;
+                Side_TodayDeal1.SelectCommand = "SELECT * FROM [S_Deal] WHERE IsTodayMainDeal = Yes AND format(DateStarted,\"yyyy-MM-dd\")='" + DateTime.Now.ToString("yyyy-MM-dd") + "' AND CityID = " + ((Components.Head)Page.Master.Master.FindControl("Head1")).CurrentCityID;
 
                 currentDealStatus = Main_DealDetail1.GetCurrentDealStatus();
                 if (currentDealStatus == 2 || currentDealStatus == 3)

@@ -1,28 +1,32 @@
 using System;
 using System.Collections.Generic;
-using System.Net;
-using System.Net.Http;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Text;
 using System.Text.RegularExpressions;
 using System.Web;
 
 namespace ValteLin.Tests
 {
     /// <summary>
-    /// 像浏览器一样取页面、提交表单（带上隐藏字段），保存 Cookie，跟随跳转。
+    /// 像浏览器一样取页面、提交表单（带上隐藏字段与文本框），保存 Cookie，跟随跳转。
+    /// 网站的 Cookie 值含有 UTF-8 文字，浏览器原样保存并送回，HttpClient 不肯发送，所以这里直接写 HTTP。
     /// </summary>
     public sealed class Browser
     {
-        private readonly HttpClient client;
+        private static readonly Encoding bytes = Encoding.GetEncoding("iso-8859-1");
+        private readonly Uri baseUrl;
 
         public Browser(string baseUrl)
         {
-            Cookies = new CookieContainer();
-            client = new HttpClient(new HttpClientHandler { CookieContainer = Cookies });
-            client.BaseAddress = new Uri(baseUrl);
-            client.Timeout = TimeSpan.FromMinutes(3);
+            this.baseUrl = new Uri(baseUrl);
+            Cookies = new Dictionary<string, KeyValuePair<string, DateTime>>();
         }
 
-        public CookieContainer Cookies { get; private set; }
+        /// <summary>Cookie：名称 → 值与过期时间（会话 Cookie 为 DateTime.MinValue）</summary>
+        public Dictionary<string, KeyValuePair<string, DateTime>> Cookies { get; private set; }
 
         /// <summary>当前页面的地址</summary>
         public Uri Url { get; private set; }
@@ -32,7 +36,7 @@ namespace ValteLin.Tests
 
         public string Get(string url)
         {
-            return Load(client.GetAsync(url).Result);
+            return Send(new Uri(Url ?? baseUrl, url), null);
         }
 
         /// <summary>点击当前页面上 ID 为 button 的按钮，fields 为要填的 ID 与值</summary>
@@ -56,7 +60,7 @@ namespace ValteLin.Tests
         /// <summary>当前页面上以 $id 结尾的表单字段名</summary>
         public string Name(string id)
         {
-            Match m = Regex.Match(Html, "name=\"([^\"]*\\$" + Regex.Escape(id) + ")\"");
+            Match m = Regex.Match(Html, "(?:name=\"|__doPostBack\\(&#39;)([^\"&]*\\$" + Regex.Escape(id) + ")[\"&]");
             if (!m.Success)
             {
                 throw new InvalidOperationException("页面上没有 " + id + "：" + Url);
@@ -105,18 +109,87 @@ namespace ValteLin.Tests
             {
                 action = HttpUtility.HtmlDecode(Regex.Match(Html, "<form[^>]*action=\"([^\"]*)\"").Groups[1].Value);
             }
-            return Load(client.PostAsync(new Uri(Url, action), new FormUrlEncodedContent(form)).Result);
+            string body = string.Join("&", form.Select(f => HttpUtility.UrlEncode(f.Key) + "=" + HttpUtility.UrlEncode(f.Value)));
+            return Send(new Uri(Url, action), body);
         }
 
-        private string Load(HttpResponseMessage response)
+        private string Send(Uri url, string body)
         {
-            Url = response.RequestMessage.RequestUri;
-            Html = response.Content.ReadAsStringAsync().Result;
-            if (!response.IsSuccessStatusCode)
+            for (int redirects = 0; ; redirects++)
             {
-                throw new HttpRequestException((int)response.StatusCode + " " + Url + "\n" + Html);
+                StringBuilder request = new StringBuilder((body == null ? "GET " : "POST ") + url.PathAndQuery + " HTTP/1.0\r\nHost: " + url.Authority + "\r\n");
+                if (Cookies.Count > 0)
+                {
+                    request.Append("Cookie: " + string.Join("; ", Cookies.Select(c => c.Key + "=" + c.Value.Key)) + "\r\n");
+                }
+                if (body != null)
+                {
+                    request.Append("Content-Type: application/x-www-form-urlencoded\r\nContent-Length: " + body.Length + "\r\n");
+                }
+                request.Append("\r\n" + body);
+
+                byte[] response;
+                using (TcpClient tcp = new TcpClient(url.Host, url.Port))
+                using (NetworkStream stream = tcp.GetStream())
+                using (MemoryStream received = new MemoryStream())
+                {
+                    tcp.ReceiveTimeout = 180000;
+                    byte[] sent = bytes.GetBytes(request.ToString());
+                    stream.Write(sent, 0, sent.Length);
+                    stream.CopyTo(received);
+                    response = received.ToArray();
+                }
+                string head = bytes.GetString(response).Split(new[] { "\r\n\r\n" }, 2, StringSplitOptions.None)[0];
+                int status = int.Parse(head.Split(' ')[1]);
+                string location = null;
+                foreach (string line in head.Split(new[] { "\r\n" }, StringSplitOptions.None))
+                {
+                    if (line.StartsWith("Set-Cookie: ", StringComparison.OrdinalIgnoreCase))
+                    {
+                        SetCookie(line.Substring(12));
+                    }
+                    else if (line.StartsWith("Location: ", StringComparison.OrdinalIgnoreCase))
+                    {
+                        location = line.Substring(10);
+                    }
+                }
+
+                Url = url;
+                Html = Encoding.UTF8.GetString(response, head.Length + 4, response.Length - head.Length - 4);
+                if (location != null && status / 100 == 3 && redirects < 10)
+                {
+                    url = new Uri(url, location);
+                    body = null;
+                    continue;
+                }
+                if (status != 200)
+                {
+                    throw new InvalidOperationException(status + " " + Url + "\n" + Html);
+                }
+                return Html;
             }
-            return Html;
+        }
+
+        private void SetCookie(string header)
+        {
+            string[] parts = header.Split(';');
+            string[] pair = parts[0].Split(new[] { '=' }, 2);
+            DateTime expires = DateTime.MinValue;
+            foreach (string part in parts.Skip(1))
+            {
+                if (part.Trim().StartsWith("expires=", StringComparison.OrdinalIgnoreCase))
+                {
+                    expires = DateTime.Parse(part.Trim().Substring(8), CultureInfo.InvariantCulture);
+                }
+            }
+            if (expires != DateTime.MinValue && expires < DateTime.Now)
+            {
+                Cookies.Remove(pair[0].Trim());
+            }
+            else
+            {
+                Cookies[pair[0].Trim()] = new KeyValuePair<string, DateTime>(pair[1], expires);
+            }
         }
     }
 }

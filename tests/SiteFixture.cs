@@ -17,11 +17,7 @@ namespace ValteLin.Tests
 
         public SiteFixture()
         {
-            Root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(Root, "ValteLin.sln")))
-            {
-                Root = Path.GetDirectoryName(Root.TrimEnd('/'));
-            }
+            Root = FindRoot();
             WebRoot = Path.Combine(Root, "003_Components", "src");
             foreach (string file in Directory.GetFiles(Path.Combine(WebRoot, "App_Data"), "ValteLin.mdb*"))
             {
@@ -65,6 +61,17 @@ namespace ValteLin.Tests
         }
 
         public string Root { get; private set; }
+
+        /// <summary>项目根目录（ValteLin.sln 所在）</summary>
+        public static string FindRoot()
+        {
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "ValteLin.sln")))
+            {
+                root = Path.GetDirectoryName(root.TrimEnd('/'));
+            }
+            return root;
+        }
 
         public string WebRoot { get; private set; }
 

@@ -57,6 +57,7 @@ namespace ValteLin.AccessWebUI
                     else
                     {
                         us.ActiveUser(newUserID);
+                        new ValteLinInviteService().ActiveInvite(newUserID);
                         if (ValteLinSession.CreateUserSession(txtEmail.Text, txtPassword.Text, false) > 0)
                         {
                             if (Request.QueryString["RURL"] == null)

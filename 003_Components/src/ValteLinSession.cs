@@ -142,7 +142,7 @@ namespace ValteLin.AccessWebUI
             HttpCookie cookies = HttpContext.Current.Request.Cookies[ValteLinSystemInfo.SiteDomain + "ValteLinUserStatus"];
 
 
-            if (cookies != null)
+            if (cookies != null && cookies.Values["ValteLinUserStatus_UserID"] != null)
             {
                 HttpContext.Current.Session["UserID"] = Convert.ToString(cookies.Values["ValteLinUserStatus_UserID"]);
                 HttpContext.Current.Session["UserEmail"] = Convert.ToString(cookies.Values["ValteLinUserStatus_UserEmail"]);

@@ -86,17 +86,17 @@ namespace ValteLin.AccessWebUI.Account
             }
 
 
-            if (setName && !setPwd)
+            if (setName && txtPassword.Text == "")
             {
                 user.UpdateUserSetting(Convert.ToInt32(Session["UserID"]), txtUserName.Text, txtMobile.Text);
-                ValteLinSession.CreateUserSession(txtEmail.Text, Session["UserPwd"].ToString(), false);
+                ValteLinSession.UpdateCurrentUserSession();
                 Main_PublicSystemMessage1.MessageType = MessageTypes.SuccessMessage;
                 Main_PublicSystemMessage1.MessageVisible = true;
                 Main_PublicSystemMessage1.Message = "操作成功";
             }
             else if (setPwd && setName)
             {
-                user.ChangePassword(Convert.ToInt32(Session["UserID"]), Session["UserPwd"].ToString(), txtPassword.Text);
+                user.ChangePassword(Convert.ToInt32(Session["UserID"]), user.ResetPassword(Session["UserEmail"].ToString()), txtPassword.Text);
                 user.UpdateUserSetting(Convert.ToInt32(Session["UserID"]), txtUserName.Text, txtMobile.Text);
                 ValteLinSession.CreateUserSession(txtEmail.Text, txtPassword.Text, false);
                 Main_PublicSystemMessage1.MessageType = MessageTypes.SuccessMessage;

@@ -17,7 +17,7 @@ namespace ValteLin.AccessWebUI.Admin
             txtAdminName.Attributes.Add("onkeydown", "SubmitKeyClick('ctl00_ctl00_cphMain_cphDefault_btnSubmit');");
             txtPassword.Attributes.Add("onkeydown", "SubmitKeyClick('ctl00_ctl00_cphMain_cphDefault_btnSubmit');");
 
-            if (ValteLinSession.IsUserLoggedIn)
+            if (ValteLinSession.IsAdminLoggedIn)
             {
                 if (Request.QueryString["RURL"] == null)
                 {

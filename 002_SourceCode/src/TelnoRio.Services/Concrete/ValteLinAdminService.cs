@@ -20,7 +20,7 @@ namespace ValteLin.AccessService
             int result = AccessHelper.GetScalar("select * from S_Admin where AdminName=?", AccessHelper.CreateParameter("@AdminName", adminName));
             if (result > 0)
                 return 2;
-            result = AccessHelper.ExecuteCommand("insert into C_Admin(AdminName, AdminPwd, Flag) " +
+            result = AccessHelper.ExecuteCommand("insert into S_Admin(AdminName, AdminPwd, Flag) " +
                         "values(?,?,"+flag+")",
                         AccessHelper.CreateParameter("@AdminName", adminName),
                         AccessHelper.CreateParameter("@AdminPwd", PublicFunction.MD5(adminPwd)));
@@ -55,17 +55,40 @@ namespace ValteLin.AccessService
 
         public bool IsAdminNameUsed(string adminName)
         {
-            throw new NotSupportedException();
+            //判断用户名是否被使用
+            int result = AccessHelper.GetScalar("select * from S_Admin where AdminName=?", AccessHelper.CreateParameter("@AdminName", adminName));
+            if (result > 0)
+                return true;
+            else
+                return false;
         }
 
+        /// <summary>
+        /// 修改密码
+        /// </summary>
+        /// <returns>0-旧密码错误；1-修改成功；-1-修改失败</returns>
         public int ChangeAdminPassword(int adminID, string oldPwd, string newPwd)
         {
-            throw new NotSupportedException();
+            //判断旧密码是否正确
+            int result = AccessHelper.GetScalar("select * from S_Admin where AdminID=" + adminID + " and AdminPwd='" + PublicFunction.MD5(oldPwd) + "'");
+            if (adminID == result)
+            {
+                int i = AccessHelper.ExecuteCommand("update S_Admin set AdminPwd='" + PublicFunction.MD5(newPwd) + "' where AdminID=" + adminID);
+                return (i == 1) ? 1 : -1;
+            }
+            else
+            {
+                return 0;
+            }
         }
 
         public bool UpdateAdminFlag(int adminID, int flag)
         {
-            throw new NotSupportedException();
+            int result = AccessHelper.ExecuteCommand("update S_Admin set Flag=" + flag + " where AdminID=" + adminID);
+            if (result == 1)
+                return true;
+            else
+                return false;
         }
 
         #endregion

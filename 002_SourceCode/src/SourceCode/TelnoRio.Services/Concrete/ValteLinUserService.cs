@@ -83,9 +83,22 @@ namespace ValteLin.AccessService
             }
         }
 
+        /// <summary>
+        /// 重设密码
+        /// </summary>
+        /// <returns>邮箱存在则返回新密码，否则返回null</returns>
         public string ResetPassword(string userEmail)
         {
-            throw new NotSupportedException();
+            //判断邮箱是否存在
+            int userID = AccessHelper.GetScalar("select * from C_User where UserEmail=?", AccessHelper.CreateParameter("@UserEmail", userEmail));
+            if (userID > 0)
+            {
+                string newPwd = Guid.NewGuid().ToString("N").Substring(0, 8);
+                int result = AccessHelper.ExecuteCommand("update C_User set UserPwd='" + PublicFunction.MD5(newPwd) + "' where UserID=" + userID);
+                if (result == 1)
+                    return newPwd;
+            }
+            return null;
         }
 
         public bool ActiveUser(int userID)

@@ -76,7 +76,7 @@ namespace ValteLin.Tests
             Browser browser = Steps.NewActiveUser(site, email, "pass1234");
             browser.Get("/Deals.aspx");
 
-            browser.PostBack("lbtnLogoff");
+            browser.Click("lbtnLogoff");
             Assert.Null(Steps.HeaderUserName(browser));
             browser.Get("/Account/Setting.aspx");
             Assert.Contains("/Login.aspx?RURL=", browser.Url.ToString());
@@ -165,7 +165,7 @@ namespace ValteLin.Tests
             Assert.Contains("欢迎使用 ValteLin 管理后台", browser.Click("btnSubmit", "txtAdminName", "admin", "txtPassword", "admin888"));
             Assert.Contains("管理员 <a href=\"/Admin/Default.aspx\">admin</a>", browser.Html);
 
-            browser.PostBack("lbtnAdminLogoff");
+            browser.Click("lbtnAdminLogoff");
             Assert.Contains("/Admin/Login.aspx", browser.Url.ToString());
             browser.Get("/Admin/Default.aspx");
             Assert.Contains("/Admin/Login.aspx?RURL=", browser.Url.ToString());

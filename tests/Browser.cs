@@ -39,28 +39,22 @@ namespace ValteLin.Tests
             return Send(new Uri(Url ?? baseUrl, url), null);
         }
 
-        /// <summary>点击当前页面上 ID 为 button 的按钮，fields 为要填的 ID 与值</summary>
-        public string Click(string button, params string[] fields)
+        /// <summary>点击当前页面上 ID 为 control 的按钮或 LinkButton，fields 为要填的 ID 与值</summary>
+        public string Click(string control, params string[] fields)
         {
-            return Post(null, null, button, fields);
+            return Post(null, control, fields);
         }
 
-        /// <summary>跨页提交（PostBackUrl）：把当前页面的表单提交到 action</summary>
-        public string ClickTo(string action, string button, params string[] fields)
+        /// <summary>跨页提交（PostBackUrl）：点击 control，把当前页面的表单提交到 action</summary>
+        public string ClickTo(string action, string control, params string[] fields)
         {
-            return Post(action, null, button, fields);
-        }
-
-        /// <summary>点击当前页面上 ID 为 control 的 LinkButton（__doPostBack）</summary>
-        public string PostBack(string control, params string[] fields)
-        {
-            return Post(null, Name(control), null, fields);
+            return Post(action, control, fields);
         }
 
         /// <summary>当前页面上以 $id 结尾的表单字段名</summary>
         public string Name(string id)
         {
-            Match m = Regex.Match(Html, "(?:name=\"|__doPostBack\\(&#39;)([^\"&]*\\$" + Regex.Escape(id) + ")[\"&]");
+            Match m = Regex.Match(Html, "(?:name=\"|__doPostBack\\(&#39;|WebForm_DoPostback\\(&quot;)([^\"&]*\\$" + Regex.Escape(id) + ")[\"&]");
             if (!m.Success)
             {
                 throw new InvalidOperationException("页面上没有 " + id + "：" + Url);
@@ -81,7 +75,7 @@ namespace ValteLin.Tests
             return m.Success ? m.Groups[1].Value : null;
         }
 
-        private string Post(string action, string eventTarget, string button, string[] fields)
+        private string Post(string action, string control, string[] fields)
         {
             Dictionary<string, string> form = new Dictionary<string, string>();
             foreach (Match m in Regex.Matches(Html, "<input[^>]*>"))
@@ -97,13 +91,13 @@ namespace ValteLin.Tests
             {
                 form[Name(fields[i])] = fields[i + 1];
             }
-            if (eventTarget != null)
+            if (Html.Contains("name=\"" + Name(control) + "\""))
             {
-                form["__EVENTTARGET"] = eventTarget;
+                form[Name(control)] = "";
             }
-            if (button != null)
+            else
             {
-                form[Name(button)] = "";
+                form["__EVENTTARGET"] = Name(control);
             }
             if (action == null)
             {

@@ -4,6 +4,7 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using Mono.Data.Sqlite;
 using Xunit;
 
 namespace ValteLin.Tests
@@ -78,6 +79,17 @@ namespace ValteLin.Tests
         public string BaseUrl { get; private set; }
 
         public string MailDir { get; private set; }
+
+        /// <summary>在网站的数据库中查询一个值</summary>
+        public object Scalar(string sql)
+        {
+            using (SqliteConnection connection = new SqliteConnection("Data Source=" + Path.Combine(WebRoot, "App_Data", "ValteLin.mdb")))
+            using (SqliteCommand command = new SqliteCommand(sql, connection))
+            {
+                connection.Open();
+                return command.ExecuteScalar();
+            }
+        }
 
         public Browser NewBrowser()
         {

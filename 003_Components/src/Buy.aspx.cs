@@ -33,6 +33,9 @@ namespace ValteLin.AccessWebUI
                     DataTable dt = orderService.GetOrderInfoByID(Convert.ToInt32(Request.Form["ctl00$ctl00$cphMain$cphUser$txtOrderID"]));
                     if (dt.Rows.Count == 1)
                     {
+                        //修改该订单
+                        ViewState["OrderID"] = dt.Rows[0]["OrderID"];
+                        currentDealID = Convert.ToInt32(dt.Rows[0]["DealID"]);
                         if (Convert.ToBoolean(dt.Rows[0]["IsHadCard"]))
                         {
                             ValteLinCardService cardService = new ValteLinCardService();
@@ -104,7 +107,16 @@ namespace ValteLin.AccessWebUI
             {
                 double tp = Convert.ToInt32(txtQuantity.Text) * Convert.ToDouble(ltlPrice.Text) - Convert.ToDouble(ltlCardPrice.Text) + Convert.ToDouble(ltlTransferFee.Text);
                 ValteLinOrderService orderService = new ValteLinOrderService();
-                int currentOrder = orderService.CreateOrder(0, currentDealID, Convert.ToInt32(txtQuantity.Text), Convert.ToDouble(ltlTotalAll.Text), ltlCardPrice.Text == "0" ? false : true, ltlCardNumber.Text, txtMobile.Text);
+                int currentOrder;
+                if (ViewState["OrderID"] != null)
+                {
+                    currentOrder = Convert.ToInt32(ViewState["OrderID"]);
+                    orderService.UpdateOrder(currentOrder, Convert.ToInt32(txtQuantity.Text), Convert.ToDouble(ltlTotalAll.Text), ltlCardPrice.Text == "0" ? false : true, ltlCardNumber.Text, txtMobile.Text);
+                }
+                else
+                {
+                    currentOrder = orderService.CreateOrder(0, currentDealID, Convert.ToInt32(txtQuantity.Text), Convert.ToDouble(ltlTotalAll.Text), ltlCardPrice.Text == "0" ? false : true, ltlCardNumber.Text, txtMobile.Text);
+                }
                 Response.Redirect("/Account/OrderPay.aspx?Order=" + PublicFunction.DESEncrypt(currentOrder.ToString()));
             }
         }

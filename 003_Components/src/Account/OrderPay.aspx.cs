@@ -28,6 +28,7 @@ namespace ValteLin.AccessWebUI.Account
                 if (dt.Rows.Count == 1)
                 {
                     this.txtDealID.Text = dt.Rows[0]["DealID"].ToString();
+                    btnToPay.Visible = Convert.ToInt32(dt.Rows[0]["OrderStatus"]) != 1;
                     ltlDealTitle.Text = dt.Rows[0]["DealTitle"].ToString();
                     ltlPrice.Text = dt.Rows[0]["NowPrice"].ToString();
                     ltlQuantity.Text = dt.Rows[0]["Quantity"].ToString();
@@ -75,6 +76,9 @@ namespace ValteLin.AccessWebUI.Account
                 ValteLinCardService card = new ValteLinCardService();
                 card.SetCardToPaiedByCardNumber(this.txtCardNumber.Text, Convert.ToInt32(Session["UserID"]));
             }
+            //订单标记为已付款
+            new ValteLinOrderService().SetOrderCurrentStatus(Convert.ToInt32(this.txtOrderID.Text), 0, 1);
+            Response.Redirect("Order.aspx");
         }
     }
 }

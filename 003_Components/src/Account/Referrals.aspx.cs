@@ -15,7 +15,7 @@ namespace ValteLin.AccessWebUI.Account
         {
             if (ValteLinSession.IsUserLoggedIn)
             {
-                Response.Redirect("/Account/Invite.aspx");
+                Response.Redirect("/Account/Invite1.aspx");
             }
         }
     }

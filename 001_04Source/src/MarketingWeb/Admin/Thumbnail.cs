@@ -23,7 +23,7 @@ namespace ValteLin.Common.ThumbnailHelper
 
                 }
                 string filename = DateTime.Now.ToString("yyyyMMddHHmmss") + DateTime.Now.Ticks.ToString() + ".jpg";
-                string savedPath = pSavedPath + "\\" + filename;
+                string savedPath = Path.Combine(pSavedPath, filename);
                 Bitmap ImgThumbnail = MakeThumbnail(image, imageWidth, imageHeight);
 
                 Bitmap image1 = new Bitmap(pPartWidth, pPartHeight);
@@ -75,7 +75,7 @@ namespace ValteLin.Common.ThumbnailHelper
         {
 
             string filename = DateTime.Now.ToString("yyyyMMddHHmmss") + DateTime.Now.Ticks.ToString() + ".jpg";
-            string savedPath = pSavedPath + "\\" + filename;
+            string savedPath = Path.Combine(pSavedPath, filename);
 
             using (System.Drawing.Image image = System.Drawing.Image.FromFile(pPath))
             {
@@ -116,7 +116,7 @@ namespace ValteLin.Common.ThumbnailHelper
                 for (int i = 0; i < count; i++)
                 {
                     gif.SelectActiveFrame(fd, i);
-                    gif.Save(pSavedPath + "\\frame_" + i + ".jpg", ImageFormat.Jpeg);
+                    gif.Save(Path.Combine(pSavedPath, "frame_" + i + ".jpg"), ImageFormat.Jpeg);
                 }
             }
         }
@@ -130,7 +130,7 @@ namespace ValteLin.Common.ThumbnailHelper
         public void GetSmaller(string pPath, string pSavedPath, int pWidth, int pHeight)
         {
 
-            string savedPath = pSavedPath + "\\smaller.jpg";
+            string savedPath = Path.Combine(pSavedPath, "smaller.jpg");
 
             using (FileStream fs = new FileStream(pPath, FileMode.Open))
             {

@@ -64,7 +64,7 @@ namespace ValteLin.Common.ThumbnailHelper
                 throw new ArgumentException("文件类型不被支持");
             }
 
-            string sourceFullName = sourceImagePath + @"\" + sourceName;
+            string sourceFullName = Path.Combine(sourceImagePath, sourceName);
 
             if (!File.Exists(sourceFullName))
             {
@@ -152,7 +152,7 @@ namespace ValteLin.Common.ThumbnailHelper
             }
 
 
-            string sourceFullName = sourceImagePath + @"\" + sourceName;
+            string sourceFullName = Path.Combine(sourceImagePath, sourceName);
 
             if (!File.Exists(sourceFullName))
             {

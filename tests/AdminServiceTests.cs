@@ -10,6 +10,7 @@ namespace ValteLin.Tests
     /// <summary>
     /// 没有页面调用的管理员服务：在网站根目录的副本上启动 ASP.NET 宿主，在其中调用（AccessHelper 读 web.config，经 HttpContext 映射数据库路径）
     /// </summary>
+    [Collection("Site")]
     public class AdminServiceTests : IClassFixture<AdminServiceTests.Host>
     {
         private readonly Host host;

@@ -169,6 +169,20 @@ namespace ValteLin.Tests
         }
 
         [Fact]
+        public void TwoVisitorsBuyingAtOnceEachOrderTheirOwnDeal()
+        {
+            Browser hotpot = site.NewBrowser();
+            Browser movie = site.NewBrowser();
+            OpenBuy(hotpot);
+            movie.Get("/");
+            OpenBuy(movie, Regex.Match(movie.Html, "href='(/Deal.aspx\\?ID=\\w+)'>仅售19元").Groups[1].Value);
+            hotpot.Click("btnPay", "txtQuantity", "1", "txtMobile", "13900000001");
+
+            Assert.Equal(1L, site.Scalar("SELECT DealID FROM C_Order WHERE MobileNumber = '13900000001'"));
+            Assert.Equal(39.0, site.Scalar("SELECT TotalPrice FROM C_Order WHERE MobileNumber = '13900000001'"));
+        }
+
+        [Fact]
         public void ChargingAnAmountReachesChargePay()
         {
             Browser browser = site.NewBrowser();

@@ -1,4 +1,6 @@
+using System.Linq;
 using System.Text.RegularExpressions;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace ValteLin.Tests
@@ -70,6 +72,19 @@ namespace ValteLin.Tests
             string link = Regex.Match(browser.Html, "href='(/Deal.aspx\\?ID=\\w+)'>仅售9元").Groups[1].Value;
 
             Assert.Contains("本次团购已卖光或已结束", browser.Get(link));
+        }
+
+        [Fact]
+        public void SeveralVisitorsAtOnceAllGetThePageAndTheSiteGoesOnServing()
+        {
+            Task<string>[] visitors = Enumerable.Range(0, 8).Select(i => Task.Factory.StartNew(() =>
+            {
+                Browser browser = site.NewBrowser();
+                return string.Concat(Enumerable.Range(0, 5).Select(j => browser.Get("/Deals.aspx")).ToArray());
+            }, TaskCreationOptions.LongRunning)).ToArray();
+
+            Assert.All(visitors, visitor => Assert.Equal(5, Regex.Matches(visitor.Result, "蛋糕一块").Count));
+            Assert.Contains("双人火锅套餐", site.NewBrowser().Get("/"));
         }
     }
 }

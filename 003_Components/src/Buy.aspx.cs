@@ -13,7 +13,14 @@ namespace ValteLin.AccessWebUI
 {
     public partial class Buy : System.Web.UI.Page
     {
-        public static int currentDealID;
+        /// <summary>
+        /// 当前团购ID，保存在页面的ViewState中
+        /// </summary>
+        public int currentDealID
+        {
+            get { return Convert.ToInt32(ViewState["currentDealID"]); }
+            set { ViewState["currentDealID"] = value; }
+        }
         protected void Page_Load(object sender, EventArgs e)
         {
             if (!IsPostBack)

@@ -14,6 +14,7 @@ namespace ValteLin.AccessService
         /// <summary>
         /// 连接对象
         /// </summary>
+        [ThreadStatic]
         private static OleDbConnection connection;
 
         /// <summary>

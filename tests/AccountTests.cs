@@ -16,6 +16,9 @@ namespace ValteLin.Tests
             this.site = site;
         }
 
+        /// <summary>别的网站的地址（本机上没有服务的端口），登录后不应转去</summary>
+        private const string OtherSite = "http%3a%2f%2f127.0.0.2%3a1%2f";
+
         [Fact]
         public void RegisteringSendsActivationMailAndRefusesTheSameEmailTwice()
         {
@@ -49,6 +52,22 @@ namespace ValteLin.Tests
 
             Assert.Contains("Email或密码错误", Steps.Login(browser, email, "wrong"));
             Assert.Null(Steps.HeaderUserName(browser));
+        }
+
+        [Fact]
+        public void LoginReturnsToTheGivenPageOfThisSiteOnly()
+        {
+            string email = Steps.NewEmail();
+            Steps.NewActiveUser(site, email, "pass1234");
+            Browser browser = site.NewBrowser();
+            browser.Get("/Login.aspx?RURL=" + OtherSite);
+            browser.Click("btnSubmit", "txtEmail", email, "txtPassword", "pass1234");
+            Assert.EndsWith("/Default.aspx", browser.Url.ToString());
+
+            browser.Get("/Login.aspx?RURL=%2fDeals.aspx");
+            Assert.EndsWith("/Deals.aspx", browser.Url.ToString());
+            browser.Get("/Login.aspx?RURL=" + OtherSite);
+            Assert.EndsWith("/Default.aspx", browser.Url.ToString());
         }
 
         [Fact]
@@ -92,9 +111,13 @@ namespace ValteLin.Tests
             Browser forgotten = site.NewBrowser();
             Steps.Login(forgotten, email, "pass1234");
 
+            Assert.DoesNotContain(ValteLin.Common.PublicFunction.MD5("pass1234"), string.Concat(remembered.Cookies.Values));
+            remembered.Get("/Account/Setting.aspx");
+            remembered.Click("btnSubmitSetting", "txtUserName", "改名");
+
             Browser reopened = Steps.Reopen(site, remembered);
             reopened.Get("/");
-            Assert.Equal("新用户", Steps.HeaderUserName(reopened));
+            Assert.Equal("改名", Steps.HeaderUserName(reopened));
 
             reopened = Steps.Reopen(site, forgotten);
             reopened.Get("/");
@@ -162,8 +185,11 @@ namespace ValteLin.Tests
             Assert.Contains("/Admin/Login.aspx?RURL=", browser.Url.ToString());
 
             Assert.Contains("管理员用户名或密码错误", browser.Click("btnSubmit", "txtAdminName", "admin", "txtPassword", "wrong"));
+            browser.Get("/Admin/Login.aspx?RURL=" + OtherSite);
             Assert.Contains("欢迎使用 ValteLin 管理后台", browser.Click("btnSubmit", "txtAdminName", "admin", "txtPassword", "admin888"));
             Assert.Contains("管理员 <a href=\"/Admin/Default.aspx\">admin</a>", browser.Html);
+            browser.Get("/Admin/Login.aspx?RURL=" + OtherSite);
+            Assert.EndsWith("/Admin/Default.aspx", browser.Url.ToString());
 
             browser.Click("lbtnAdminLogoff");
             Assert.Contains("/Admin/Login.aspx", browser.Url.ToString());

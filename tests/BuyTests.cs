@@ -48,6 +48,8 @@ namespace ValteLin.Tests
             Assert.Contains("请输入正确的11位手机号码", browser.Click("btnPay", "txtQuantity", "2", "txtMobile", ""));
             Assert.Equal("78", Total(browser));
             Assert.Contains("购买数量不能为0", browser.Click("btnPay", "txtQuantity", "0", "txtMobile", "13800000000"));
+            Assert.Contains("请输入正确的购买数量", browser.Click("btnPay", "txtQuantity", "-1", "txtMobile", "13800000000"));
+            Assert.Contains("请输入正确的购买数量", browser.Click("btnPay", "txtQuantity", "两个", "txtMobile", "13800000000"));
             Assert.Matches("剩余数量不足，只能购买\\d+个", browser.Click("btnPay", "txtQuantity", "100000", "txtMobile", "13800000000"));
             Assert.Contains("/Buy.aspx", browser.Url.ToString());
         }
@@ -61,6 +63,7 @@ namespace ValteLin.Tests
             browser.Click("btnAddCard", "txtQuantity", "2", "txtCardCode", "VL20261210");
             Assert.Equal("68", Total(browser));
             Assert.Contains("该礼品卡已经使用过", browser.Click("btnAddCard", "txtCardCode", "VL20260001"));
+            Assert.Contains("没有此礼品卡", browser.Click("btnAddCard", "txtCardCode", "VL2026121"));
         }
 
         [Fact]
@@ -91,6 +94,10 @@ namespace ValteLin.Tests
             OpenBuy(browser);
             browser.Click("btnPay", "txtMobile", "13800000000");
             Assert.Contains("/Login.aspx?RURL=", browser.Url.ToString());
+            string link = System.Web.HttpUtility.UrlDecode(browser.Url.Query.Substring(6));
+            Browser member = Steps.NewActiveUser(site, Steps.NewEmail(), "pass1234");
+            member.Get(link);
+            Assert.EndsWith("/Account/Order.aspx", member.Url.ToString());
 
             browser.Click("btnSubmit", "txtEmail", email, "txtPassword", "pass1234");
             Assert.Contains("/Account/OrderPay.aspx?Order=", browser.Url.ToString());
@@ -192,6 +199,8 @@ namespace ValteLin.Tests
             browser = Steps.NewActiveUser(site, Steps.NewEmail(), "pass1234");
             browser.Get("/Account/Charge.aspx");
             Assert.Contains("充值金额：¥50", browser.ClickTo("/Account/ChargePay.aspx", "btnSubmitPay", "txtMoney", "50"));
+            browser.Get("/Account/Charge.aspx");
+            Assert.Contains("充值金额：¥5&lt;6", browser.ClickTo("/Account/ChargePay.aspx", "btnSubmitPay", "txtMoney", "5<6"));
         }
     }
 }

@@ -35,6 +35,7 @@ namespace ValteLin.Tests
             Browser visitor = site.NewBrowser();
             visitor.Get("/");
             Assert.Equal("http://localhost:8080/", visitor.Value("txtShareLink"));
+            Assert.Contains("双人火锅套餐", visitor.Get("/?i=" + PublicFunction.DESEncrypt(email)));
         }
 
         [Fact]

@@ -55,6 +55,24 @@ namespace ValteLin.Tests
 
             ThumbnailGenerater.CreateNewThumbnailImage(folder, "picture.jpg", folder + "/", "fixed.png", 200, 100, true, "ValteLin");
             Assert.Equal(new Size(200, 100), SizeOf(File("fixed.png")));
+            Assert.Equal("PNG", System.Text.Encoding.ASCII.GetString(System.IO.File.ReadAllBytes(File("fixed.png")), 1, 3));
+
+            //比目标更宽的图：整幅缩到目标宽度，不变形也不裁切（左边的绿条仍在左边）
+            using (Bitmap wide = new Bitmap(800, 400))
+            {
+                using (Graphics g = Graphics.FromImage(wide))
+                {
+                    g.Clear(Color.Blue);
+                    g.FillRectangle(Brushes.Lime, 0, 0, 100, 400);
+                }
+                wide.Save(File("wide.jpg"), ImageFormat.Jpeg);
+            }
+            ThumbnailGenerater.CreateNewThumbnailImage(folder, "wide.jpg", folder + "/", "wide-thumb.jpg", 200, 200, "ValteLin");
+            using (Bitmap thumb = new Bitmap(File("wide-thumb.jpg")))
+            {
+                Assert.Equal(new Size(200, 100), thumb.Size);
+                Assert.True(thumb.GetPixel(10, 50).G > 200 && thumb.GetPixel(10, 50).B < 100);
+            }
         }
 
         [Fact]
@@ -160,14 +178,14 @@ namespace ValteLin.Tests
         public void GenerateVisitTimeSaysTodayYesterdayOrTheDate()
         {
             DateTime now = DateTime.Now;
-            Assert.Equal("今天9:5", PublicFunction.GenerateVisitTime(now.Date.AddHours(9).AddMinutes(5)));
+            Assert.Equal("今天9:05", PublicFunction.GenerateVisitTime(now.Date.AddHours(9).AddMinutes(5)));
             if (now.Day > 1)
             {
                 Assert.Equal("昨天8:30", PublicFunction.GenerateVisitTime(now.Date.AddDays(-1).AddHours(8).AddMinutes(30)));
             }
             int otherMonth = now.Month == 1 ? 2 : now.Month - 1;
             Assert.Equal(" " + otherMonth + "月15日", PublicFunction.GenerateVisitTime(new DateTime(now.Year, otherMonth, 15, 8, 0, 0)));
-            Assert.Equal(" 3月5日", PublicFunction.GenerateVisitTime(new DateTime(2001, 3, 5, 8, 0, 0)));
+            Assert.Equal("2001年 3月5日", PublicFunction.GenerateVisitTime(new DateTime(2001, 3, 5, 8, 0, 0)));
         }
     }
 }

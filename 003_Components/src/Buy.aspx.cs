@@ -46,7 +46,7 @@ namespace ValteLin.AccessWebUI
                         if (Convert.ToBoolean(dt.Rows[0]["IsHadCard"]))
                         {
                             ValteLinCardService cardService = new ValteLinCardService();
-                            DataTable dtc = cardService.GetCardByCardNumber(Request.Form["ctl00$ctl00$cphMain$cphUser$txtCardNumber"].ToString());
+                            DataTable dtc = cardService.GetCardByCardNumber(dt.Rows[0]["CardNumber"].ToString());
                             ltlCardNumber.Text = dtc.Rows[0]["CardNumber"].ToString();
                             ltlCardPrice.Text = Convert.ToDouble(dtc.Rows[0]["CardPrice"]).ToString();
                         }
@@ -62,19 +62,30 @@ namespace ValteLin.AccessWebUI
                     Response.Redirect("~/Default.aspx");
                 }
             }
-            ltlTotal.Text = (Convert.ToInt32(txtQuantity.Text) * Convert.ToDouble(ltlPrice.Text)).ToString();
-            ltlTotalAll.Text = (Convert.ToInt32(txtQuantity.Text) * Convert.ToDouble(ltlPrice.Text) - Convert.ToDouble(ltlCardPrice.Text) + Convert.ToDouble(ltlTransferFee.Text)).ToString();
+            int quantity;
+            if (int.TryParse(txtQuantity.Text, out quantity))
+            {
+                ltlTotal.Text = (Convert.ToInt32(txtQuantity.Text) * Convert.ToDouble(ltlPrice.Text)).ToString();
+                ltlTotalAll.Text = (Convert.ToInt32(txtQuantity.Text) * Convert.ToDouble(ltlPrice.Text) - Convert.ToDouble(ltlCardPrice.Text) + Convert.ToDouble(ltlTransferFee.Text)).ToString();
+            }
         }
 
         protected void btnAddCard_Click(object sender, EventArgs e)
         {
             ValteLinCardService cardService = new ValteLinCardService();
             DataTable dt = cardService.GetCardByCardNumber(txtCardCode.Text);
-            if (Convert.ToBoolean(dt.Rows[0]["IsUsed"]) == false)
+            int quantity;
+            if (dt.Rows.Count == 0)
+            {
+                Main_PublicSystemMessage1.MessageType = ValteLin.Common.MessageTypes.Error;
+                Main_PublicSystemMessage1.MessageVisible = true;
+                Main_PublicSystemMessage1.Message = "没有此礼品卡，请检查卡号";
+            }
+            else if (Convert.ToBoolean(dt.Rows[0]["IsUsed"]) == false)
             {
                 ltlCardNumber.Text = dt.Rows[0]["CardNumber"].ToString();
                 ltlCardPrice.Text = dt.Rows[0]["CardPrice"].ToString();
-                if (Convert.ToDouble(ltlCardPrice.Text) != 0)
+                if (Convert.ToDouble(ltlCardPrice.Text) != 0 && int.TryParse(txtQuantity.Text, out quantity))
                 {
                     ltlTotal.Text = (Convert.ToInt32(txtQuantity.Text) * Convert.ToDouble(ltlPrice.Text)).ToString();
                     ltlTotalAll.Text = (Convert.ToInt32(txtQuantity.Text) * Convert.ToDouble(ltlPrice.Text) - Convert.ToDouble(ltlCardPrice.Text) + Convert.ToDouble(ltlTransferFee.Text)).ToString();
@@ -91,13 +102,20 @@ namespace ValteLin.AccessWebUI
 
         protected void btnPay_Click(object sender, EventArgs e)
         {
+            int quantity;
             if (txtMobile.Text == "")
             {
                 Main_PublicSystemMessage1.MessageType = ValteLin.Common.MessageTypes.Error;
                 Main_PublicSystemMessage1.MessageVisible = true;
                 Main_PublicSystemMessage1.Message = "请输入正确的11位手机号码";
             }
-            else if (txtQuantity.Text == "0")
+            else if (!int.TryParse(txtQuantity.Text, out quantity) || quantity < 0)
+            {
+                Main_PublicSystemMessage1.MessageType = ValteLin.Common.MessageTypes.Error;
+                Main_PublicSystemMessage1.MessageVisible = true;
+                Main_PublicSystemMessage1.Message = "请输入正确的购买数量";
+            }
+            else if (quantity == 0)
             {
                 Main_PublicSystemMessage1.MessageType = ValteLin.Common.MessageTypes.Error;
                 Main_PublicSystemMessage1.MessageVisible = true;
@@ -123,6 +141,8 @@ namespace ValteLin.AccessWebUI
                 else
                 {
                     currentOrder = orderService.CreateOrder(0, currentDealID, Convert.ToInt32(txtQuantity.Text), Convert.ToDouble(ltlTotalAll.Text), ltlCardPrice.Text == "0" ? false : true, ltlCardNumber.Text, txtMobile.Text);
+                    //只有下单的访客登录后可以认领该订单
+                    Session["CreatedOrderID"] = currentOrder;
                 }
                 Response.Redirect("/Account/OrderPay.aspx?Order=" + PublicFunction.DESEncrypt(currentOrder.ToString()));
             }

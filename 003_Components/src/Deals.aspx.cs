@@ -16,7 +16,7 @@ namespace ValteLin.AccessWebUI
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            this.adsAllDeals.SelectCommand = "SELECT [DealID], [CityID], [DealTitle], [RealPrice], [NowPrice], [DateStarted], [DateEnded], [DealNumber], [SuccessNumber], [PayNumber], [MainImage], [ProductName], [DealStatus], [IsCurrentDeal], [IsTodayMainDeal] FROM [S_Deal] WHERE ([CityID] = " + ((Head)this.Master.Master.FindControl("Head1")).CurrentCityID + ") AND DateStarted<=#" + (DateTime.Now.ToString()) + "# ORDER BY DateStarted DESC";
+            this.adsAllDeals.SelectCommand = "SELECT [DealID], [CityID], [DealTitle], [RealPrice], [NowPrice], [DateStarted], [DateEnded], [DealNumber], [SuccessNumber], [PayNumber], [MainImage], [ProductName], [DealStatus], [IsCurrentDeal], [IsTodayMainDeal] FROM [S_Deal] WHERE ([CityID] = " + ((Head)this.Master.Master.FindControl("Head1")).CurrentCityID + ") AND DateStarted<=#" + (DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")) + "# ORDER BY DateStarted DESC";
         }
     }
 }

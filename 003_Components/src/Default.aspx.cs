@@ -21,12 +21,12 @@ namespace ValteLin.AccessWebUI
                 Main_DealDetail1.ShowTodayDeal();
 
 
-                Side_SameDayDeal1.SelectCommand = "SELECT * FROM [S_Deal] WHERE #" + DateTime.Now + "# BETWEEN DateStarted and DateEnded AND IsCurrentDeal = Yes AND IsTodayMainDeal = No AND CityID = " + ((Head)Page.Master.Master.FindControl("Head1")).CurrentCityID;
+                Side_SameDayDeal1.SelectCommand = "SELECT * FROM [S_Deal] WHERE #" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "# BETWEEN DateStarted and DateEnded AND IsCurrentDeal = Yes AND IsTodayMainDeal = No AND CityID = " + ((Head)Page.Master.Master.FindControl("Head1")).CurrentCityID;
             }
             else
             {
                 Main_DealDetail1.ShowDealByID(Convert.ToInt32(ValteLin.Common.PublicFunction.DESDecrypt(Request.QueryString["ID"].ToString())));
-                Side_SameDayDeal1.SelectCommand = "SELECT * FROM [S_Deal] WHERE #" + DateTime.Now + "# BETWEEN DateStarted and DateEnded AND IsCurrentDeal = Yes AND IsTodayMainDeal = Yes AND CityID = " + ((Head)Page.Master.Master.FindControl("Head1")).CurrentCityID;
+                Side_SameDayDeal1.SelectCommand = "SELECT * FROM [S_Deal] WHERE #" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "# BETWEEN DateStarted and DateEnded AND IsCurrentDeal = Yes AND IsTodayMainDeal = Yes AND CityID = " + ((Head)Page.Master.Master.FindControl("Head1")).CurrentCityID;
             
             }
 

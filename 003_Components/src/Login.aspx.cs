@@ -20,7 +20,7 @@ namespace ValteLin.AccessWebUI
 
             if (ValteLinSession.IsUserLoggedIn)
             {
-                if (Request.QueryString["RURL"] == null)
+                if (!Reg.IsLocalUrl(System.Web.HttpUtility.UrlDecode(Request.QueryString["RURL"])))
                 {
                     Response.Redirect("~/Default.aspx");
                 }
@@ -36,7 +36,7 @@ namespace ValteLin.AccessWebUI
             int result = ValteLinSession.CreateUserSession(txtEmail.Text, txtPassword.Text, ckbAutoLogin.Checked);
             if (result > 0)
             {
-                if (Request.QueryString["RURL"] == null)
+                if (!Reg.IsLocalUrl(System.Web.HttpUtility.UrlDecode(Request.QueryString["RURL"])))
                 {
                     Response.Redirect("~/Default.aspx");
                 }

@@ -49,7 +49,7 @@ namespace ValteLin.AccessWebUI
                         else
                         {
                             //验证邮件发送失败
-                            Main_PublicSystemMessage1.Message = "注册成功，但激活邮件未发送成功，您可<a href='/Login.aspx" + HttpUtility.UrlEncode(Request.QueryString["RURL"]) + "'>登录</a>并选择重新发送激活链接";
+                            Main_PublicSystemMessage1.Message = "注册成功，但激活邮件未发送成功，您可<a href='/Login.aspx?RURL=" + HttpUtility.UrlEncode(Request.QueryString["RURL"]) + "'>登录</a>并选择重新发送激活链接";
                             Main_PublicSystemMessage1.MessageType = MessageTypes.Exclamation;
                             Main_PublicSystemMessage1.MessageVisible = true;
                         }
@@ -79,7 +79,7 @@ namespace ValteLin.AccessWebUI
             }
             else if (createUserState == 2) //通过邮件地址判断，已有此用户
             {
-                Main_PublicSystemMessage1.Message = "此邮箱已注册，可直接<a href='/Login.aspx" + HttpUtility.UrlEncode(Request.QueryString["RURL"]) + "'>登录</a>";
+                Main_PublicSystemMessage1.Message = "此邮箱已注册，可直接<a href='/Login.aspx?RURL=" + HttpUtility.UrlEncode(Request.QueryString["RURL"]) + "'>登录</a>";
                 Main_PublicSystemMessage1.MessageType = MessageTypes.Exclamation;
                 Main_PublicSystemMessage1.MessageVisible = true;
             }
@@ -90,7 +90,10 @@ namespace ValteLin.AccessWebUI
                 Main_PublicSystemMessage1.MessageVisible = true;
             }
         }
-        private bool IsLocalUrl(string url)
+        /// <summary>
+        /// 是否本站地址（登录后返回的RURL只跳转到本站）
+        /// </summary>
+        public static bool IsLocalUrl(string url)
         {
             if (string.IsNullOrEmpty(url))
             {
@@ -119,7 +122,7 @@ namespace ValteLin.AccessWebUI
             if (Uri.TryCreate(url, UriKind.Absolute, out absolute))
             {
                 return (absolute.Scheme == Uri.UriSchemeHttp || absolute.Scheme == Uri.UriSchemeHttps)
-                    && string.Equals(absolute.Host, Request.Url.Host, StringComparison.OrdinalIgnoreCase);
+                    && string.Equals(absolute.Host, HttpContext.Current.Request.Url.Host, StringComparison.OrdinalIgnoreCase);
             }
             Uri relative;
             return Uri.TryCreate(url, UriKind.Relative, out relative);

@@ -21,7 +21,11 @@ namespace ValteLin.AccessWebUI
             if (Request.QueryString["RegedUserID"] != "" && Request.QueryString["RegedUserID"] != null)
             {
                 ValteLinUserService user = new ValteLinUserService();
-                DataTable dt = user.GetUser(Convert.ToInt32(PublicFunction.DESDecrypt(Request.QueryString["RegedUserID"].ToString())));
+                int regedUserID;
+                int.TryParse(PublicFunction.DESDecrypt(Request.QueryString["RegedUserID"].ToString()), out regedUserID);
+                DataTable dt = user.GetUser(regedUserID);
+                if (dt.Rows.Count == 0)
+                    Response.Redirect("~/Reg.aspx");
 
                 ltlUserEmail.Text = dt.Rows[0]["UserEmail"].ToString();
             }

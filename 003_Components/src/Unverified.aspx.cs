@@ -23,6 +23,8 @@ namespace ValteLin.AccessWebUI
             {
                 ValteLinUserService userService = new ValteLinUserService();
                 dtUser=userService.GetUser(Convert.ToInt32(PublicFunction.DESDecrypt(Request.QueryString["ID"].ToString())));
+                if (dtUser.Rows.Count == 0)
+                    Response.Redirect("~/Login.aspx");
                 ltlUserEmail.Text = dtUser.Rows[0]["UserEmail"].ToString();
 
             }

@@ -27,7 +27,7 @@ namespace ValteLin.AccessWebUI
                 DataTable user=userApp.GetUser(UserID);
                 if (isRememberMe == true)
                 {
-                    SaveLoginCookie(Convert.ToInt32(user.Rows[0]["UserID"]), user.Rows[0]["UserEmail"].ToString(), user.Rows[0]["UserPwd"].ToString(), user.Rows[0]["UserName"].ToString(), Convert.ToInt32(user.Rows[0]["CityID"]), user.Rows[0]["CityName"].ToString());
+                    SaveLoginCookie(Convert.ToInt32(user.Rows[0]["UserID"]), user.Rows[0]["UserEmail"].ToString(), userApp.CreateLoginToken(UserID), user.Rows[0]["UserName"].ToString(), Convert.ToInt32(user.Rows[0]["CityID"]), user.Rows[0]["CityName"].ToString());
                 }
 
                 HttpContext.Current.Session["UserID"] = user.Rows[0]["UserID"].ToString();
@@ -83,7 +83,7 @@ namespace ValteLin.AccessWebUI
                 {
                     cookies.Values.Remove("ValteLinUserStatus_UserID");
                     cookies.Values.Remove("ValteLinUserStatus_UserEmail");
-                    cookies.Values.Remove("ValteLinUserStatus_UserPwd");
+                    cookies.Values.Remove("ValteLinUserStatus_LoginToken");
                     cookies.Values.Remove("ValteLinUserStatus_UserUserName");
                     cookies.Values.Remove("ValteLinUserStatus_CityID");
                     cookies.Values.Remove("ValteLinUserStatus_CityName");
@@ -106,7 +106,10 @@ namespace ValteLin.AccessWebUI
             }
         }
 
-        public static bool SaveLoginCookie(int userID, string userEmail, string userPwd, string userName, int cityID, string cityName)
+        /// <summary>
+        /// 保存“下次自动登录”的Cookie，其中带登录凭据而不带密码
+        /// </summary>
+        public static bool SaveLoginCookie(int userID, string userEmail, string loginToken, string userName, int cityID, string cityName)
         {
             HttpCookie cookies;
             if (HttpContext.Current.Request.Cookies[ValteLinSystemInfo.SiteDomain + "ValteLinUserStatus"] != null)
@@ -120,14 +123,14 @@ namespace ValteLin.AccessWebUI
 
             cookies.Values.Remove("ValteLinUserStatus_UserID");
             cookies.Values.Remove("ValteLinUserStatus_UserEmail");
-            cookies.Values.Remove("ValteLinUserStatus_UserPwd");
+            cookies.Values.Remove("ValteLinUserStatus_LoginToken");
             cookies.Values.Remove("ValteLinUserStatus_UserUserName");
             cookies.Values.Remove("ValteLinUserStatus_CityID");
             cookies.Values.Remove("ValteLinUserStatus_CityName");
 
             cookies.Values.Add("ValteLinUserStatus_UserID", userID.ToString());
             cookies.Values.Add("ValteLinUserStatus_UserEmail", userEmail.ToString());
-            cookies.Values.Add("ValteLinUserStatus_UserPwd", userPwd.ToString());
+            cookies.Values.Add("ValteLinUserStatus_LoginToken", loginToken);
             cookies.Values.Add("ValteLinUserStatus_UserUserName", userName.ToString());
             cookies.Values.Add("ValteLinUserStatus_CityID", cityID.ToString());
             cookies.Values.Add("ValteLinUserStatus_CityName", cityName.ToString());
@@ -137,21 +140,22 @@ namespace ValteLin.AccessWebUI
             return true;
         }
 
+        /// <summary>
+        /// 载入“下次自动登录”：Cookie中的登录凭据有效时，按数据库中的用户信息建立会话
+        /// </summary>
         public static bool LoadLoginCookie()
         {
             HttpCookie cookies = HttpContext.Current.Request.Cookies[ValteLinSystemInfo.SiteDomain + "ValteLinUserStatus"];
-
+            int userID = 0;
 
             if (cookies != null && cookies.Values["ValteLinUserStatus_UserID"] != null)
             {
-                HttpContext.Current.Session["UserID"] = Convert.ToString(cookies.Values["ValteLinUserStatus_UserID"]);
-                HttpContext.Current.Session["UserEmail"] = Convert.ToString(cookies.Values["ValteLinUserStatus_UserEmail"]);
-                HttpContext.Current.Session["UserPwd"] = Convert.ToString(cookies.Values["ValteLinUserStatus_UserPwd"]);
-                HttpContext.Current.Session["UserName"] = Convert.ToString(cookies.Values["ValteLinUserStatus_UserUserName"]);
-                HttpContext.Current.Session["CityID"] = Convert.ToString(cookies.Values["ValteLinUserStatus_CityID"]);
-                HttpContext.Current.Session["CityName"] = Convert.ToString(cookies.Values["ValteLinUserStatus_CityName"]);
-
-                return true;
+                userID = new ValteLinUserService().GetUserIDByLoginToken(cookies.Values["ValteLinUserStatus_LoginToken"]);
+            }
+            if (userID > 0)
+            {
+                HttpContext.Current.Session["UserID"] = userID.ToString();
+                return UpdateCurrentUserSession();
             }
             else return false;
         }
@@ -184,7 +188,7 @@ namespace ValteLin.AccessWebUI
             if (cookies != null)
             {
                 HttpContext.Current.Session["CurrentCityID"] = Convert.ToString(cookies.Values["ValteLinUserStatus_CurrentCityID"]);
-                string tempString=HttpContext.Current.Session["CurrentCityID"].ToString();
+                string tempString=Convert.ToString(HttpContext.Current.Session["CurrentCityID"]);
                 if (tempString == "")
                 {
                     return ValteLinSystemInfo.DefaultCityID;

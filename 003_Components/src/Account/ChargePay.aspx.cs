@@ -16,7 +16,7 @@ namespace ValteLin.AccessWebUI.Account
             {
                 if (Request.Form["ctl00$ctl00$cphMain$cphUser$txtMoney"] != "" && Request.Form["ctl00$ctl00$cphMain$cphUser$txtMoney"] != null)
                 {
-                    ltlMoney.Text = Request.Form["ctl00$ctl00$cphMain$cphUser$txtMoney"].ToString();
+                    ltlMoney.Text = HttpUtility.HtmlEncode(Request.Form["ctl00$ctl00$cphMain$cphUser$txtMoney"].ToString());
                     
                 }
                 else

@@ -22,7 +22,8 @@ namespace ValteLin.AccessWebUI.Account
             {
                 this.txtOrderID.Text = PublicFunction.DESDecrypt(Request.QueryString["Order"].ToString());
                 ValteLinOrderService to = new ValteLinOrderService();
-                to.SetUserID(Convert.ToInt32(this.txtOrderID.Text), Convert.ToInt32(Session["UserID"]));               
+                if (Convert.ToInt32(Session["CreatedOrderID"]) == Convert.ToInt32(this.txtOrderID.Text))
+                    to.SetUserID(Convert.ToInt32(this.txtOrderID.Text), Convert.ToInt32(Session["UserID"]));
                 DataTable dt = to.GetOrderInfoByIDAndUser(Convert.ToInt32(this.txtOrderID.Text), Convert.ToInt32(Session["UserID"]));
 
                 if (dt.Rows.Count == 1)

@@ -19,7 +19,7 @@ namespace ValteLin.AccessWebUI.Admin
 
             if (ValteLinSession.IsAdminLoggedIn)
             {
-                if (Request.QueryString["RURL"] == null)
+                if (!Reg.IsLocalUrl(System.Web.HttpUtility.UrlDecode(Request.QueryString["RURL"])))
                 {
                     Response.Redirect("~/Admin/Default.aspx");
                 }
@@ -36,7 +36,7 @@ namespace ValteLin.AccessWebUI.Admin
             int result = ValteLinSession.CreateAdminSession(txtAdminName.Text, txtPassword.Text);
             if (result > 0)
             {
-                if (Request.QueryString["RURL"] == null)
+                if (!Reg.IsLocalUrl(System.Web.HttpUtility.UrlDecode(Request.QueryString["RURL"])))
                 {
                     Response.Redirect("~/Admin/Default.aspx");
                 }

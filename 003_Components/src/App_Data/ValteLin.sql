@@ -32,10 +32,11 @@ CREATE TABLE S_Advertisement (
     AdID INTEGER PRIMARY KEY AUTOINCREMENT, AdTitle TEXT, AdImage TEXT, AdLink TEXT, AdPosition INTEGER,
     IsActived BIT DEFAULT 1, IsShowInNewPage BIT DEFAULT 0);
 
--- 用户
+-- 用户：LoginToken 为“下次自动登录”Cookie 中的凭据
 CREATE TABLE C_User (
     UserID INTEGER PRIMARY KEY AUTOINCREMENT, UserEmail TEXT, UserPwd TEXT, UserName TEXT, CityID INTEGER,
-    MobileNumber TEXT DEFAULT '', IsActived BIT DEFAULT 0, DateCreated DATETIME DEFAULT (datetime('now', 'localtime')));
+    MobileNumber TEXT DEFAULT '', IsActived BIT DEFAULT 0, DateCreated DATETIME DEFAULT (datetime('now', 'localtime')),
+    LoginToken TEXT);
 
 -- 订单：OrderStatus 0 未付款，1 已付款
 CREATE TABLE C_Order (

@@ -12,9 +12,10 @@ namespace ValteLin.AccessWebUI.Masters
     {
         protected void Page_Init(object sender, EventArgs e)
         {
-            if (Request.QueryString["i"] != "" && Request.QueryString["i"] != null)
+            int inviteUserID;
+            if (Request.QueryString["i"] != "" && Request.QueryString["i"] != null && int.TryParse(ValteLin.Common.PublicFunction.DESDecrypt(Request.QueryString["i"]), out inviteUserID))
             {
-                ValteLinSession.SaveInviteUserID(Convert.ToInt32(ValteLin.Common.PublicFunction.DESDecrypt(Request.QueryString["i"])));
+                ValteLinSession.SaveInviteUserID(inviteUserID);
             }
         }
     }

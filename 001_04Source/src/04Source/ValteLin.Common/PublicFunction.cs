@@ -54,6 +54,8 @@ namespace ValteLin.Common
             MemoryStream newMs = new MemoryStream();
             tTargetImage.Save(newMs, System.Drawing.Imaging.ImageFormat.Jpeg);
 
+            myImage.Dispose();
+            tTargetImage.Dispose();
             ms.Close();
 
             return newMs.ToArray();
@@ -76,7 +78,7 @@ namespace ValteLin.Common
                 if (visitTime.Month == currentTime.Month)
                 {
                     //月份和年份相同，时间取小时
-                    timeString = visitTime.Hour + ":" + visitTime.Minute;
+                    timeString = visitTime.Hour + ":" + visitTime.Minute.ToString("00");
 
                     if (currentTime.Day == visitTime.Day)
                     {
@@ -118,7 +120,7 @@ namespace ValteLin.Common
             }
             else
             {
-                monthString = visitTime.Month + "月";
+                yearString = visitTime.Year + "年";
                 monthString = " " + visitTime.Month + "月";
                 dayString = visitTime.Day + "日";
             }
@@ -215,6 +217,11 @@ namespace ValteLin.Common
             catch
             {
                 return false;
+            }
+            finally
+            {
+                mailMessage.Dispose();
+                smtpClient.Dispose();
             }
         }
 

@@ -36,6 +36,7 @@ namespace ValteLin.Common.ThumbnailHelper
                 g2.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality; //预设呈现模式以获得更高质量的呈现
                 g1.DrawImage(ImgThumbnail, resultRec, originalRec, System.Drawing.GraphicsUnit.Pixel);
 
+                g1.Dispose();
                 g2.Dispose();
                 image.Dispose();
                 if (File.Exists(savedPath))
@@ -67,6 +68,7 @@ namespace ValteLin.Common.ThumbnailHelper
             g.Clear(Color.Transparent);
             g.DrawImage(fromImg, new Rectangle(0, 0, towidth, toheight),
                 new Rectangle(x, y, ow, oh), System.Drawing.GraphicsUnit.Pixel);
+            g.Dispose();
 
             return bmp;
         }
@@ -88,6 +90,7 @@ namespace ValteLin.Common.ThumbnailHelper
                 g2.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic; //设置插值模式
                 g2.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality; //预设呈现模式以获得更高质量的呈现
                 g1.DrawImage(image, resultRec, originalRec, System.Drawing.GraphicsUnit.Pixel);
+                g1.Dispose();
                 g2.Dispose();
                 image.Dispose();
                 if (File.Exists(savedPath))
@@ -179,6 +182,8 @@ namespace ValteLin.Common.ThumbnailHelper
             System.Drawing.Brush sbrush = new SolidBrush(System.Drawing.Color.Gray);
             graphicsWatermarking.DrawString("SampleSite", smallfont, sbrush, 0, 0);
             graphicsWatermarking.Dispose();
+            smallfont.Dispose();
+            sbrush.Dispose();
 
             if (File.Exists(fileSaveUrl))
             {
@@ -210,7 +215,10 @@ namespace ValteLin.Common.ThumbnailHelper
 
                 g2.DrawString("SampleSite", smallfont, sbrush, 0, 0);
 
+                g1.Dispose();
                 g2.Dispose();
+                smallfont.Dispose();
+                sbrush.Dispose();
                 image.Dispose();
 
                 if (File.Exists(savedPath))
@@ -219,6 +227,7 @@ namespace ValteLin.Common.ThumbnailHelper
                     File.Delete(savedPath);
                 }
                 image1.Save(savedPath, ImageFormat.Jpeg);
+                image1.Dispose();
             }
         }
         public void GetPart(string pPath, string pSavedPath,
@@ -254,7 +263,10 @@ namespace ValteLin.Common.ThumbnailHelper
 
                 g2.DrawString("SampleSite", smallfont, sbrush, 0, 0);
 
+                g1.Dispose();
                 g2.Dispose();
+                smallfont.Dispose();
+                sbrush.Dispose();
                 image.Dispose();
 
                 if (File.Exists(savedPath))
@@ -263,6 +275,8 @@ namespace ValteLin.Common.ThumbnailHelper
                     File.Delete(savedPath);
                 }
                 image1.Save(savedPath, ImageFormat.Png);
+                image1.Dispose();
+                bitmap.Dispose();
             }
         }
 

@@ -20,18 +20,29 @@ namespace ValteLin.AccessService
             return AccessHelper.GetDataSet("select * from S_Card where CardNumber=?", AccessHelper.CreateParameter("@CardNumber", cardNumber));
         }
 
+        /// <summary>
+        /// 礼品卡是否已使用，没有此卡时视为已使用
+        /// </summary>
         public bool GetCardUsed(string cardNumber)
         {
-            bool dt = Convert.ToBoolean(AccessHelper.GetDataSet("select IsUsed from S_Card where CardNumber=?", AccessHelper.CreateParameter("@CardNumber", cardNumber)).Rows[0]["IsUsed"]);
+            DataTable card = AccessHelper.GetDataSet("select IsUsed from S_Card where CardNumber=?", AccessHelper.CreateParameter("@CardNumber", cardNumber));
+            bool dt = card.Rows.Count == 0 || Convert.ToBoolean(card.Rows[0]["IsUsed"]);
             return dt;
         }
 
+        /// <summary>
+        /// 礼品卡标记为已使用
+        /// </summary>
+        /// <returns>1-成功；0-失败或没有此卡；-1-已使用</returns>
         public int SetCardToUsedByCardNumber(string cardNumber,int userID)
         {
-            bool dt = Convert.ToBoolean(AccessHelper.GetDataSet("select IsUsed from S_Card where CardNumber=?", AccessHelper.CreateParameter("@CardNumber", cardNumber)).Rows[0]["IsUsed"]);
+            DataTable card = AccessHelper.GetDataSet("select IsUsed from S_Card where CardNumber=?", AccessHelper.CreateParameter("@CardNumber", cardNumber));
+            if (card.Rows.Count == 0)
+                return 0;
+            bool dt = Convert.ToBoolean(card.Rows[0]["IsUsed"]);
             if (dt == false)
             {
-                int result = AccessHelper.ExecuteCommand("update S_Card set IsUsed=1 where CardNumber=? and UserID="+userID,
+                int result = AccessHelper.ExecuteCommand("update S_Card set IsUsed=1 where CardNumber=? and IsUsed=0 and UserID="+userID,
                     AccessHelper.CreateParameter("@CardNumber", cardNumber));
                 if (result == 1)
                     return 1;
@@ -42,13 +53,20 @@ namespace ValteLin.AccessService
                 return -1;
         }
 
+        /// <summary>
+        /// 礼品卡标记为已付款
+        /// </summary>
+        /// <returns>1-成功；0-失败或没有此卡；-1-已付款</returns>
         public int SetCardToPaiedByCardNumber(string cardNumber, int userID)
         {
-            bool dt = Convert.ToBoolean(AccessHelper.GetDataSet("select IsPaied from S_Card where CardNumber=?", AccessHelper.CreateParameter("@CardNumber", cardNumber)).Rows[0]["IsPaied"]);
+            DataTable card = AccessHelper.GetDataSet("select IsPaied from S_Card where CardNumber=?", AccessHelper.CreateParameter("@CardNumber", cardNumber));
+            if (card.Rows.Count == 0)
+                return 0;
+            bool dt = Convert.ToBoolean(card.Rows[0]["IsPaied"]);
             if (dt == false)
             {
                 int result = AccessHelper.ExecuteCommand("update S_Card set IsPaied=1, UserID=" + userID +
-                    " where CardNumber=?", AccessHelper.CreateParameter("@CardNumber", cardNumber));
+                    " where CardNumber=? and IsPaied=0", AccessHelper.CreateParameter("@CardNumber", cardNumber));
                 if (result == 1)
                     return 1;
                 else

@@ -7,6 +7,11 @@ namespace ValteLin.AccessService
 {
     public class ValteLinOrderService : IValteLinOrder
     {
+        /// <summary>
+        /// 新建订单与读取其ID之间不插入其他订单
+        /// </summary>
+        private static readonly object createOrderLock = new object();
+
         #region IValteLinOrder 成员
 
         public DataTable GetOrderInfoByID(int orderID)
@@ -17,14 +22,17 @@ namespace ValteLin.AccessService
 
         public int CreateOrder(int userID, int dealID, int quantity, double totalPrice, bool isHadCard, string cardNumber, string mobileNumber)
         {
-            int result = AccessHelper.ExecuteCommand("insert into C_Order(UserID, DealID, Quantity, TotalPrice, IsHadCard, CardNumber, MobileNumber) " +
-                    "values(" + userID + "," + dealID + "," + quantity + "," + totalPrice + "," + isHadCard + ",?,?)",
-                    AccessHelper.CreateParameter("@CardNumber", cardNumber),
-                    AccessHelper.CreateParameter("@MobileNumber", mobileNumber));
-            if (result == 1)
-                return Convert.ToInt32(AccessHelper.GetScalar("select Top 1 OrderID from C_Order order by OrderID DESC"));
-            else
-                return 0;
+            lock (createOrderLock)
+            {
+                int result = AccessHelper.ExecuteCommand("insert into C_Order(UserID, DealID, Quantity, TotalPrice, IsHadCard, CardNumber, MobileNumber) " +
+                        "values(" + userID + "," + dealID + "," + quantity + "," + totalPrice + "," + isHadCard + ",?,?)",
+                        AccessHelper.CreateParameter("@CardNumber", cardNumber),
+                        AccessHelper.CreateParameter("@MobileNumber", mobileNumber));
+                if (result == 1)
+                    return Convert.ToInt32(AccessHelper.GetScalar("select Top 1 OrderID from C_Order order by OrderID DESC"));
+                else
+                    return 0;
+            }
         }
 
         public int UpdateOrder(int orderID, int quantity, double totalPrice, bool isHadCard, string cardNumber, string mobileNumber)

@@ -60,7 +60,7 @@ namespace ValteLin.AccessWebUI.Components.DefaultPages
 
         public void ShowTodayDeal()
         {
-            adsDeal.SelectCommand = "SELECT Top 1 * FROM [S_Deal] WHERE #" + DateTime.Now + "# BETWEEN DateStarted and DateEnded AND IsCurrentDeal = Yes AND IsTodayMainDeal = Yes AND CityID = " + ((Head)Page.Master.Master.FindControl("Head1")).CurrentCityID;
+            adsDeal.SelectCommand = "SELECT Top 1 * FROM [S_Deal] WHERE #" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "# BETWEEN DateStarted and DateEnded AND IsCurrentDeal = Yes AND IsTodayMainDeal = Yes AND CityID = " + ((Head)Page.Master.Master.FindControl("Head1")).CurrentCityID;
         }
 
 

@@ -12,7 +12,7 @@ namespace ValteLin.AccessService
         {
            DataTable dt= AccessHelper.GetDataSet("select * from S_City where CityID=" + cityID);
          
-            return dt.Rows[0]["CityName"].ToString();
+            return dt.Rows.Count == 0 ? "" : dt.Rows[0]["CityName"].ToString();
         }
 
         #endregion

@@ -75,6 +75,7 @@ namespace ValteLin.AccessService
             }
             catch
             {
+                if (connection != null) connection.Close();
                 return 0;
             }
         }
@@ -97,6 +98,7 @@ namespace ValteLin.AccessService
             }
             catch
             {
+                if (connection != null) connection.Close();
                 return 0;
             }
         }
@@ -122,7 +124,8 @@ namespace ValteLin.AccessService
             }
             catch
             {
-                return 0;
+                if (connection != null) connection.Close();
+                throw;
             }
         }
 
@@ -149,7 +152,8 @@ namespace ValteLin.AccessService
             }
             catch
             {
-                return 0;
+                if (connection != null) connection.Close();
+                throw;
             }
         }
 
@@ -173,7 +177,8 @@ namespace ValteLin.AccessService
             }
             catch
             {
-                return null;
+                if (connection != null) connection.Close();
+                throw;
             }
         }
 
@@ -199,7 +204,8 @@ namespace ValteLin.AccessService
             }
             catch
             {
-                return null;
+                if (connection != null) connection.Close();
+                throw;
             }
         }
 

@@ -137,5 +137,24 @@ namespace ValteLin.AccessService
                 return false;
         }
         #endregion
+
+        /// <summary>
+        /// 为“下次自动登录”生成新的登录凭据，原凭据失效
+        /// </summary>
+        public string CreateLoginToken(int userID)
+        {
+            string loginToken = Guid.NewGuid().ToString("N");
+            AccessHelper.ExecuteCommand("update C_User set LoginToken=? where UserID=" + userID, AccessHelper.CreateParameter("@LoginToken", loginToken));
+            return loginToken;
+        }
+
+        /// <summary>
+        /// 按登录凭据取用户ID
+        /// </summary>
+        /// <returns>用户ID，凭据无效时为0</returns>
+        public int GetUserIDByLoginToken(string loginToken)
+        {
+            return AccessHelper.GetScalar("select UserID from C_User where LoginToken=?", AccessHelper.CreateParameter("@LoginToken", loginToken));
+        }
     }
 }

@@ -41,13 +41,11 @@ namespace ValteLin.Common.ThumbnailHelper
         /// <returns>bool</returns>
         public static bool CreateNewThumbnailImage(string sourceImagePath, string sourceName, string thumbnailImagePath, string thumbnailImageName, int thumbnailImageWidth, int thumbnailImageHeight, bool isUsedThumbnailImageHeight, string waterstring)
         {
-            string fileType = ImageExtensionHelper.GetFileTypeName(sourceName);
-            string thumbnailFileType = ImageExtensionHelper.GetFileTypeName(thumbnailImageName);
-                    
             if (string.IsNullOrEmpty(sourceImagePath) || string.IsNullOrEmpty(sourceName))
             {
                 throw new ArgumentNullException("源文件路径的是空，请检测");
             }
+            string fileType = ImageExtensionHelper.GetFileTypeName(sourceName);
 
             if (!ImageExtensionHelper.ValidateSuppertFileType(fileType))
             {
@@ -58,6 +56,7 @@ namespace ValteLin.Common.ThumbnailHelper
             {
                 throw new ArgumentNullException("目标文件路径的是空，请检测");
             }
+            string thumbnailFileType = ImageExtensionHelper.GetFileTypeName(thumbnailImageName);
 
             if (!ImageExtensionHelper.ValidateSuppertFileType(thumbnailFileType))
             {
@@ -93,6 +92,7 @@ namespace ValteLin.Common.ThumbnailHelper
 
             if (!isUsedThumbnailImageHeight)
             {
+                compressWidth = thumbnailImageWidth;
                 compressHeight = Convert.ToInt32(thumbnailImageWidth * (imageHeight / imageWidth));
                 thumbnailImageHeight = compressHeight;
             }
@@ -127,13 +127,11 @@ namespace ValteLin.Common.ThumbnailHelper
         /// <returns>bool</returns>
         public static bool CreateWatermarkImage(string inputString, string sourceImagePath, string sourceName, string thumbnailImagePath, string thumbnailImageName, string waterstring)
         {
-            string fileType = ImageExtensionHelper.GetFileTypeName(sourceName);
-            string thumbnailFileType = ImageExtensionHelper.GetFileTypeName(thumbnailImageName);
-
             if (string.IsNullOrEmpty(sourceImagePath) || string.IsNullOrEmpty(sourceName))
             {
                 throw new ArgumentNullException("源文件路径的是空，请检测");
             }
+            string fileType = ImageExtensionHelper.GetFileTypeName(sourceName);
 
             if (!ImageExtensionHelper.ValidateSuppertFileType(fileType))
             {
@@ -145,6 +143,7 @@ namespace ValteLin.Common.ThumbnailHelper
             {
                 throw new ArgumentNullException("目标文件路径的是空，请检测");
             }
+            string thumbnailFileType = ImageExtensionHelper.GetFileTypeName(thumbnailImageName);
 
             if (!ImageExtensionHelper.ValidateSuppertFileType(thumbnailFileType))
             {
@@ -174,12 +173,14 @@ namespace ValteLin.Common.ThumbnailHelper
             SizeF crSize = new SizeF();
             using (Graphics g = Graphics.FromImage(thumbFile))
             {
-                crSize = g.MeasureString(waterstring, font);//计算文字宽度
+                crSize = g.MeasureString(inputString, font);//计算文字宽度
                 newsize_w = (float)compressWidth - crSize.Width - 10;//计算图片放水印文字的起始x坐标
                 newsize_h = (float)compressHeight - crSize.Height - 8;//计算图片放水印文字的起始Y坐标
                 g.DrawString(inputString, font, Brushes.Black, xpos, ypos, stringFormat);//定义一个阴影文本                       
                 g.DrawString(inputString, font, Brushes.White, newsize_w, newsize_h, stringFormat);//定义白色文本
             }
+            font.Dispose();
+            stringFormat.Dispose();
             var imageFormat = ImageExtensionHelper.GetSupportImageFormat(thumbnailFileType);
             try
             {
@@ -278,13 +279,14 @@ namespace ValteLin.Common.ThumbnailHelper
             ImageCodecInfo jpegiciinfo = null;
             for (int x = 0; x < arrayici.Length; x++)
             {
-                if (arrayici[x].FormatDescription.Equals("JPEG"))
+                if (arrayici[x].FormatID == imgFormat.Guid)
                 {
                     jpegiciinfo = arrayici[x];
                     break;
                 }
             }
             image.Save(th, jpegiciinfo, ep); //保存图片
+            ep.Dispose();
        
         }
 
@@ -309,6 +311,8 @@ namespace ValteLin.Common.ThumbnailHelper
                 g.DrawString(WaterString, font, Brushes.Black, xpos, ypos, stringFormat);//定义一个阴影文本                       
                 g.DrawString(WaterString, font, Brushes.White, newsize_w, newsize_h, stringFormat);//定义白色文本
             }
+            font.Dispose();
+            stringFormat.Dispose();
             return myImg;
 
         }

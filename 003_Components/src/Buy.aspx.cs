@@ -65,8 +65,8 @@ namespace ValteLin.AccessWebUI
             int quantity;
             if (int.TryParse(txtQuantity.Text, out quantity))
             {
-                ltlTotal.Text = (Convert.ToInt32(txtQuantity.Text) * Convert.ToDouble(ltlPrice.Text)).ToString();
-                ltlTotalAll.Text = (Convert.ToInt32(txtQuantity.Text) * Convert.ToDouble(ltlPrice.Text) - Convert.ToDouble(ltlCardPrice.Text) + Convert.ToDouble(ltlTransferFee.Text)).ToString();
+                ltlTotal.Text = (quantity * Convert.ToDouble(ltlPrice.Text)).ToString();
+                ltlTotalAll.Text = (quantity * Convert.ToDouble(ltlPrice.Text) - Convert.ToDouble(ltlCardPrice.Text) + Convert.ToDouble(ltlTransferFee.Text)).ToString();
             }
         }
 

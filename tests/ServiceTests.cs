@@ -101,7 +101,7 @@ namespace ValteLin.Tests
 
             public Host()
             {
-                string webRoot = Path.Combine(SiteFixture.FindRoot(), "003_Components", "src");
+                string webRoot = Path.Combine(SiteFixture.FindRoot(), "ValteLin.AccessWebUI");
                 Directory.CreateDirectory(Path.Combine(root, "bin"));
                 Directory.CreateDirectory(Path.Combine(root, "App_Data"));
                 File.Copy(Path.Combine(webRoot, "web.config"), Path.Combine(root, "web.config"));

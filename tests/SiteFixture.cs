@@ -19,7 +19,7 @@ namespace ValteLin.Tests
         public SiteFixture()
         {
             Root = FindRoot();
-            WebRoot = Path.Combine(Root, "003_Components", "src");
+            WebRoot = Path.Combine(Root, "ValteLin.AccessWebUI");
             foreach (string file in Directory.GetFiles(Path.Combine(WebRoot, "App_Data"), "ValteLin.mdb*"))
             {
                 File.Delete(file);

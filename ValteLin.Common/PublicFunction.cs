@@ -105,7 +105,6 @@ namespace ValteLin.Common
                     {
                         //其他情况,时间不显示
                         timeString = "";
-                        monthString = visitTime.Month + "月";
                         monthString = " " + visitTime.Month + "月";
                         dayString = visitTime.Day + "日";
 
@@ -151,7 +150,6 @@ namespace ValteLin.Common
                 {
                     ret.AppendFormat("{0:X2}", b);
                 }
-                ret.ToString();
 
                 return ret.ToString();
             }
@@ -185,7 +183,6 @@ namespace ValteLin.Common
                 CryptoStream cs = new CryptoStream(ms, des.CreateDecryptor(), CryptoStreamMode.Write);
                 cs.Write(inputByteArray, 0, inputByteArray.Length);
                 cs.FlushFinalBlock();
-                StringBuilder ret = new StringBuilder();
 
                 return System.Text.Encoding.Default.GetString(ms.ToArray());
             }
@@ -238,9 +235,7 @@ namespace ValteLin.Common
         /// </summary>
         public static double GetTimeSpanToSecond(DateTime dateEnded, DateTime dateStarted)
         {
-            TimeSpan ts;
-            ts = new TimeSpan();
-            ts = dateEnded - dateStarted;
+            TimeSpan ts = dateEnded - dateStarted;
             return ts.TotalSeconds;
         }
     }

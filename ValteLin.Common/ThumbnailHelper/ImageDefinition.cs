@@ -5,17 +5,17 @@ namespace ValteLin.Common.ThumbnailHelper
 {
     internal class ImageDefinition
     {
-        public static string[] SupperFileTypes = { ".jpe", ".jpeg", ".jpg", ".png", ".bmp", ".gif" };
-        public static Hashtable SupperImageFormatHashtable = new Hashtable();
+        public static string[] SupportedFileTypes = { ".jpe", ".jpeg", ".jpg", ".png", ".bmp", ".gif" };
+        public static Hashtable SupportedImageFormatHashtable = new Hashtable();
 
         static ImageDefinition()
         {
-            SupperImageFormatHashtable[SupperFileTypes[0]] = ImageFormat.Jpeg;
-            SupperImageFormatHashtable[SupperFileTypes[1]] = ImageFormat.Jpeg;
-            SupperImageFormatHashtable[SupperFileTypes[2]] = ImageFormat.Jpeg;
-            SupperImageFormatHashtable[SupperFileTypes[3]] = ImageFormat.Png;
-            SupperImageFormatHashtable[SupperFileTypes[4]] = ImageFormat.Bmp;
-            SupperImageFormatHashtable[SupperFileTypes[5]] = ImageFormat.Gif;
+            SupportedImageFormatHashtable[SupportedFileTypes[0]] = ImageFormat.Jpeg;
+            SupportedImageFormatHashtable[SupportedFileTypes[1]] = ImageFormat.Jpeg;
+            SupportedImageFormatHashtable[SupportedFileTypes[2]] = ImageFormat.Jpeg;
+            SupportedImageFormatHashtable[SupportedFileTypes[3]] = ImageFormat.Png;
+            SupportedImageFormatHashtable[SupportedFileTypes[4]] = ImageFormat.Bmp;
+            SupportedImageFormatHashtable[SupportedFileTypes[5]] = ImageFormat.Gif;
         }
     }
 }

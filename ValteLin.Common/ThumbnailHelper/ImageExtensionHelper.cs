@@ -39,19 +39,19 @@ namespace ValteLin.Common.ThumbnailHelper
         /// <summary>
         ///验证是否支持的文件类型
         /// </summary>
-        public static bool ValidateSuppertFileType(string fileExt)
+        public static bool ValidateSupportedFileType(string fileExt)
         {
-            bool isSupportered = false;
-            foreach (var superType in ImageDefinition.SupperFileTypes)
+            bool isSupported = false;
+            foreach (var supportedType in ImageDefinition.SupportedFileTypes)
             {
-                if (superType.Equals(fileExt, StringComparison.OrdinalIgnoreCase))
+                if (supportedType.Equals(fileExt, StringComparison.OrdinalIgnoreCase))
                 {
-                    isSupportered = true;
+                    isSupported = true;
                     break;
                 }
             }
 
-            return isSupportered;
+            return isSupported;
         }
 
         /// <summary>
@@ -61,12 +61,12 @@ namespace ValteLin.Common.ThumbnailHelper
         /// <returns></returns>
         public static ImageFormat GetSupportImageFormat(string fileType)
         {
-            if (!ValidateSuppertFileType(fileType))
+            if (!ValidateSupportedFileType(fileType))
             {
                 throw new Exception("当前图片格式不被支持");
             }
 
-            return (ImageFormat)ImageDefinition.SupperImageFormatHashtable[fileType];
+            return (ImageFormat)ImageDefinition.SupportedImageFormatHashtable[fileType];
         }
 
         /// <summary>

@@ -47,7 +47,7 @@ namespace ValteLin.Common.ThumbnailHelper
             }
             string fileType = ImageExtensionHelper.GetFileTypeName(sourceName);
 
-            if (!ImageExtensionHelper.ValidateSuppertFileType(fileType))
+            if (!ImageExtensionHelper.ValidateSupportedFileType(fileType))
             {
                 throw new ArgumentException("文件类型不被支持");
             }
@@ -58,7 +58,7 @@ namespace ValteLin.Common.ThumbnailHelper
             }
             string thumbnailFileType = ImageExtensionHelper.GetFileTypeName(thumbnailImageName);
 
-            if (!ImageExtensionHelper.ValidateSuppertFileType(thumbnailFileType))
+            if (!ImageExtensionHelper.ValidateSupportedFileType(thumbnailFileType))
             {
                 throw new ArgumentException("文件类型不被支持");
             }
@@ -133,7 +133,7 @@ namespace ValteLin.Common.ThumbnailHelper
             }
             string fileType = ImageExtensionHelper.GetFileTypeName(sourceName);
 
-            if (!ImageExtensionHelper.ValidateSuppertFileType(fileType))
+            if (!ImageExtensionHelper.ValidateSupportedFileType(fileType))
             {
                 throw new ArgumentException("文件类型不被支持");
             }
@@ -145,7 +145,7 @@ namespace ValteLin.Common.ThumbnailHelper
             }
             string thumbnailFileType = ImageExtensionHelper.GetFileTypeName(thumbnailImageName);
 
-            if (!ImageExtensionHelper.ValidateSuppertFileType(thumbnailFileType))
+            if (!ImageExtensionHelper.ValidateSupportedFileType(thumbnailFileType))
             {
                 throw new ArgumentException("文件类型不被支持");
             }
@@ -159,8 +159,8 @@ namespace ValteLin.Common.ThumbnailHelper
             }
 
             var thumbFile = Image.FromFile(sourceFullName);
-            int compressWidth = Convert.ToInt32(thumbFile.Width);
-            int compressHeight = Convert.ToInt32(thumbFile.Height);
+            int compressWidth = thumbFile.Width;
+            int compressHeight = thumbFile.Height;
             Font font = new Font("Verdana", 12, FontStyle.Regular, GraphicsUnit.Pixel, 134);
 
             float xpos = 10;
@@ -242,8 +242,8 @@ namespace ValteLin.Common.ThumbnailHelper
                     }
                     else
                     {
-                        Bitmap Bmlogin = (Bitmap)GenaraterWaterPrint(thumbnailImage, waterstring, thumbnailImageWidth, thumbnailImageHeight);
-                        SaveImage(Bmlogin, imageFormat, thumbnailImagePath, thumbnailImageName);
+                        Image markedImage = GenerateWaterPrint(thumbnailImage, waterstring, thumbnailImageWidth, thumbnailImageHeight);
+                        SaveImage(markedImage, imageFormat, thumbnailImagePath, thumbnailImageName);
                     }
                 }
                 isSaved = true;
@@ -264,33 +264,33 @@ namespace ValteLin.Common.ThumbnailHelper
         public static void SaveImage(Image image,ImageFormat imgFormat, string thumbnailImagePath,string thumbnailImageName)
         {
             ImageExtensionHelper.ValidateSavePathAndCreate(thumbnailImagePath);
-            string th = thumbnailImagePath + thumbnailImageName;
-            if (File.Exists(th))
+            string thumbnailFullName = thumbnailImagePath + thumbnailImageName;
+            if (File.Exists(thumbnailFullName))
             {
-                File.SetAttributes(th, FileAttributes.Normal);
-                File.Delete(th);
+                File.SetAttributes(thumbnailFullName, FileAttributes.Normal);
+                File.Delete(thumbnailFullName);
             }
             EncoderParameters ep = new EncoderParameters();
-            long[] qy = new long[1];
-            qy[0] = 93; //质量90以下提高压缩比例
-            EncoderParameter eParam = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, qy);
+            long[] quality = new long[1];
+            quality[0] = 93; //质量90以下提高压缩比例
+            EncoderParameter eParam = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, quality);
             ep.Param[0] = eParam;
-            ImageCodecInfo[] arrayici = ImageCodecInfo.GetImageEncoders();
-            ImageCodecInfo jpegiciinfo = null;
-            for (int x = 0; x < arrayici.Length; x++)
+            ImageCodecInfo[] imageEncoders = ImageCodecInfo.GetImageEncoders();
+            ImageCodecInfo imageEncoder = null;
+            for (int x = 0; x < imageEncoders.Length; x++)
             {
-                if (arrayici[x].FormatID == imgFormat.Guid)
+                if (imageEncoders[x].FormatID == imgFormat.Guid)
                 {
-                    jpegiciinfo = arrayici[x];
+                    imageEncoder = imageEncoders[x];
                     break;
                 }
             }
-            image.Save(th, jpegiciinfo, ep); //保存图片
+            image.Save(thumbnailFullName, imageEncoder, ep); //保存图片
             ep.Dispose();
        
         }
 
-        private static  Image GenaraterWaterPrint(Bitmap thumbFile, string WaterString, int thumbnailImageWidth, int thumbnailImageHeight)
+        private static  Image GenerateWaterPrint(Bitmap thumbFile, string WaterString, int thumbnailImageWidth, int thumbnailImageHeight)
         {
             Image myImg = thumbFile;
             Font font = new Font("Verdana", 12, FontStyle.Regular, GraphicsUnit.Pixel, 134);

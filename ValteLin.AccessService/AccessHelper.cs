@@ -56,7 +56,7 @@ namespace ValteLin.AccessService
         /// <returns>参数</returns>
         public static OleDbParameter CreateParameter(string name, string value)
         {
-            return new OleDbParameter(name, (object)(value ?? string.Empty));
+            return new OleDbParameter(name, value ?? string.Empty);
         }
 
         /// <summary>

@@ -26,8 +26,8 @@ namespace ValteLin.AccessService
         public bool GetCardUsed(string cardNumber)
         {
             DataTable card = AccessHelper.GetDataSet("select IsUsed from S_Card where CardNumber=?", AccessHelper.CreateParameter("@CardNumber", cardNumber));
-            bool dt = card.Rows.Count == 0 || Convert.ToBoolean(card.Rows[0]["IsUsed"]);
-            return dt;
+            bool isUsed = card.Rows.Count == 0 || Convert.ToBoolean(card.Rows[0]["IsUsed"]);
+            return isUsed;
         }
 
         /// <summary>
@@ -39,8 +39,8 @@ namespace ValteLin.AccessService
             DataTable card = AccessHelper.GetDataSet("select IsUsed from S_Card where CardNumber=?", AccessHelper.CreateParameter("@CardNumber", cardNumber));
             if (card.Rows.Count == 0)
                 return 0;
-            bool dt = Convert.ToBoolean(card.Rows[0]["IsUsed"]);
-            if (dt == false)
+            bool isUsed = Convert.ToBoolean(card.Rows[0]["IsUsed"]);
+            if (isUsed == false)
             {
                 int result = AccessHelper.ExecuteCommand("update S_Card set IsUsed=1 where CardNumber=? and IsUsed=0 and UserID="+userID,
                     AccessHelper.CreateParameter("@CardNumber", cardNumber));
@@ -62,8 +62,8 @@ namespace ValteLin.AccessService
             DataTable card = AccessHelper.GetDataSet("select IsPaied from S_Card where CardNumber=?", AccessHelper.CreateParameter("@CardNumber", cardNumber));
             if (card.Rows.Count == 0)
                 return 0;
-            bool dt = Convert.ToBoolean(card.Rows[0]["IsPaied"]);
-            if (dt == false)
+            bool isPaied = Convert.ToBoolean(card.Rows[0]["IsPaied"]);
+            if (isPaied == false)
             {
                 int result = AccessHelper.ExecuteCommand("update S_Card set IsPaied=1, UserID=" + userID +
                     " where CardNumber=? and IsPaied=0", AccessHelper.CreateParameter("@CardNumber", cardNumber));

@@ -29,7 +29,7 @@ namespace ValteLin.AccessService
                         AccessHelper.CreateParameter("@CardNumber", cardNumber),
                         AccessHelper.CreateParameter("@MobileNumber", mobileNumber));
                 if (result == 1)
-                    return Convert.ToInt32(AccessHelper.GetScalar("select Top 1 OrderID from C_Order order by OrderID DESC"));
+                    return AccessHelper.GetScalar("select Top 1 OrderID from C_Order order by OrderID DESC");
                 else
                     return 0;
             }
@@ -49,8 +49,8 @@ namespace ValteLin.AccessService
 
         public int SetUserID(int orderID, int userID)
         {
-            int i = Convert.ToInt32(AccessHelper.GetScalar("select UserID from C_Order where OrderID=" + orderID));
-            if (i == 0)
+            int orderUserID = AccessHelper.GetScalar("select UserID from C_Order where OrderID=" + orderID);
+            if (orderUserID == 0)
             {
                 int result = AccessHelper.ExecuteCommand("update C_Order set UserID=" + userID + " where OrderID=" + orderID);
                 if (result == 1)

@@ -73,7 +73,7 @@ namespace ValteLin.AccessService
             int result = AccessHelper.GetScalar("select * from C_User where UserID=" + userID + " and UserPwd='" + PublicFunction.MD5(oldPwd) + "'");
             if (userID == result)
             {
-                int i = AccessHelper.ExecuteCommand("update C_User set UserPwd='" + PublicFunction.MD5(newPwd) + "' where UserID=" + userID);
+                AccessHelper.ExecuteCommand("update C_User set UserPwd='" + PublicFunction.MD5(newPwd) + "' where UserID=" + userID);
                 return 1;
             }
             else

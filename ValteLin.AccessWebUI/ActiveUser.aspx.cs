@@ -18,8 +18,7 @@ namespace ValteLin.AccessWebUI
             if (Request.QueryString["ID"] != "" && Request.QueryString["ID"] != null && Request.QueryString["Date"] != "" && Request.QueryString["Date"] != null && Request.QueryString["Mail"] != "" && Request.QueryString["Mail"] != null)
             {
                 ValteLinUserService userApp = new ValteLinUserService();
-                DataTable user = new DataTable();
-                user = userApp.GetUser(Convert.ToInt32(PublicFunction.DESDecrypt(Request.QueryString["ID"].ToString())));
+                DataTable user = userApp.GetUser(Convert.ToInt32(PublicFunction.DESDecrypt(Request.QueryString["ID"].ToString())));
                 if (Convert.ToDateTime(user.Rows[0]["DateCreated"]) == Convert.ToDateTime(PublicFunction.DESDecrypt(Request.QueryString["Date"])) && user.Rows[0]["UserEmail"].ToString() == PublicFunction.DESDecrypt(Request.QueryString["Mail"]))
                 {
                     if (userApp.ActiveUser(Convert.ToInt32(PublicFunction.DESDecrypt(Request.QueryString["ID"].ToString()))))

@@ -130,7 +130,6 @@ namespace ValteLin.AccessWebUI
             }
             else
             {
-                double tp = Convert.ToInt32(txtQuantity.Text) * Convert.ToDouble(ltlPrice.Text) - Convert.ToDouble(ltlCardPrice.Text) + Convert.ToDouble(ltlTransferFee.Text);
                 ValteLinOrderService orderService = new ValteLinOrderService();
                 int currentOrder;
                 if (ViewState["OrderID"] != null)

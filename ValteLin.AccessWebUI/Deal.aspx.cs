@@ -14,7 +14,7 @@ namespace ValteLin.AccessWebUI
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            Int32 currentDealStatus = default(Int32);
+            int currentDealStatus;
             if (Request.QueryString["ID"] != "" && Request.QueryString["ID"] != null)
             {
                 Main_DealDetail1.ShowDealByID(Convert.ToInt32(PublicFunction.DESDecrypt(Request.QueryString["ID"].ToString())));

@@ -48,8 +48,8 @@ namespace ValteLin.AccessWebUI
             else if (result == -1)//授权
             {
                 ValteLinUserService userService = new ValteLinUserService();
-                DataTable gUser = userService.GetUserByEmailAndPwd(txtEmail.Text, txtPassword.Text);
-                Response.Redirect("~/Unverified.aspx?ID=" + ValteLin.Common.PublicFunction.DESEncrypt(gUser.Rows[0]["UserID"].ToString()));
+                DataTable user = userService.GetUserByEmailAndPwd(txtEmail.Text, txtPassword.Text);
+                Response.Redirect("~/Unverified.aspx?ID=" + ValteLin.Common.PublicFunction.DESEncrypt(user.Rows[0]["UserID"].ToString()));
             }
             else
             {

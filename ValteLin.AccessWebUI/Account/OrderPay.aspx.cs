@@ -21,10 +21,10 @@ namespace ValteLin.AccessWebUI.Account
             if (Request.QueryString["Order"] != "" && Request.QueryString["Order"] != null)
             {
                 this.txtOrderID.Text = PublicFunction.DESDecrypt(Request.QueryString["Order"].ToString());
-                ValteLinOrderService to = new ValteLinOrderService();
+                ValteLinOrderService orderService = new ValteLinOrderService();
                 if (Convert.ToInt32(Session["CreatedOrderID"]) == Convert.ToInt32(this.txtOrderID.Text))
-                    to.SetUserID(Convert.ToInt32(this.txtOrderID.Text), Convert.ToInt32(Session["UserID"]));
-                DataTable dt = to.GetOrderInfoByIDAndUser(Convert.ToInt32(this.txtOrderID.Text), Convert.ToInt32(Session["UserID"]));
+                    orderService.SetUserID(Convert.ToInt32(this.txtOrderID.Text), Convert.ToInt32(Session["UserID"]));
+                DataTable dt = orderService.GetOrderInfoByIDAndUser(Convert.ToInt32(this.txtOrderID.Text), Convert.ToInt32(Session["UserID"]));
 
                 if (dt.Rows.Count == 1)
                 {

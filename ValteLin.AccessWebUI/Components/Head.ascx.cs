@@ -18,7 +18,7 @@ namespace ValteLin.AccessWebUI.Components
     {
         private int currentCityID;
 
-        ValteLinCityService getCity = new ValteLinCityService();
+        ValteLinCityService cityService = new ValteLinCityService();
 
         public int CurrentCityID
         {
@@ -43,7 +43,7 @@ namespace ValteLin.AccessWebUI.Components
             }
             if (Convert.ToString(Request.QueryString["City"]) != "" && Convert.ToString(Request.QueryString["City"]) != null)
             {
-                ltlCurrentCity.Text = getCity.GetCityByID(Convert.ToInt32(PublicFunction.DESDecrypt(Request.QueryString["City"])));
+                ltlCurrentCity.Text = cityService.GetCityByID(Convert.ToInt32(PublicFunction.DESDecrypt(Request.QueryString["City"])));
                 ValteLinSession.SaveDefaultCityCookie(Convert.ToInt32(PublicFunction.DESDecrypt(Request.QueryString["City"])));
                 currentCityID = Convert.ToInt32(PublicFunction.DESDecrypt(Request.QueryString["City"]));
             }
@@ -51,13 +51,13 @@ namespace ValteLin.AccessWebUI.Components
             {
                 if (ValteLinSession.GetDefaultCityCookie() > 0)
                 {
-                    ltlCurrentCity.Text = getCity.GetCityByID(ValteLinSession.GetDefaultCityCookie());
+                    ltlCurrentCity.Text = cityService.GetCityByID(ValteLinSession.GetDefaultCityCookie());
                     ValteLinSession.SaveDefaultCityCookie(ValteLinSession.GetDefaultCityCookie());
                     currentCityID = ValteLinSession.GetDefaultCityCookie();
                 }
                 else
                 {
-                    ltlCurrentCity.Text = getCity.GetCityByID(ValteLinSystemInfo.DefaultCityID);
+                    ltlCurrentCity.Text = cityService.GetCityByID(ValteLinSystemInfo.DefaultCityID);
                     ValteLinSession.SaveDefaultCityCookie(ValteLinSystemInfo.DefaultCityID);
                     currentCityID = ValteLinSystemInfo.DefaultCityID;
                 }

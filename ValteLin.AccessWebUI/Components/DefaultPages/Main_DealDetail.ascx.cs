@@ -11,7 +11,7 @@ namespace ValteLin.AccessWebUI.Components.DefaultPages
 {
     public partial class Main_DealDetail : System.Web.UI.UserControl
     {
-        ValteLinDealService currentDeal = new ValteLinDealService();
+        ValteLinDealService dealService = new ValteLinDealService();
 
         public int GetCurrentDealID()
         {
@@ -71,19 +71,19 @@ namespace ValteLin.AccessWebUI.Components.DefaultPages
 
         public string SetStatus(int dealID, int oldStatus, int currentStatus, string returnString)
         {
-            currentDeal.SetDealCurrentStatus(dealID, oldStatus, currentStatus);
+            dealService.SetDealCurrentStatus(dealID, oldStatus, currentStatus);
             return returnString;
         }
 
         public string FinishDeal(int dealID, int currentStatus, DateTime dateFinished, string returnString)
         {
-            currentDeal.SetDealFinishedDate(dealID, currentStatus, dateFinished);
+            dealService.SetDealFinishedDate(dealID, currentStatus, dateFinished);
             return returnString;
         }
 
         public string SetSuccess(int dealID, DateTime dateSuccessed, string returnString)
         {
-            currentDeal.SetDealSuccessedDate(dealID, dateSuccessed);
+            dealService.SetDealSuccessedDate(dealID, dateSuccessed);
             return returnString;
         }
         public string SetFinishedDateAndStatus(int dealID, int oldStatus, int currentStatus, DateTime dateFinished, string returnString)
